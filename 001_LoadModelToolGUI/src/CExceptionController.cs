@@ -21,21 +21,21 @@ namespace LoadModelTool.GUI
         {
             switch((exception.getFault()).getValue())
             {
-                case eFAULT.NoAnswerFromDevice:
-                case eFAULT.CommunicationTimeout:
+                case eFAULT.E_PKT_RESPONSE_TIMEOUT:
+                case eFAULT.E_AMPLIFIER_RESPOND_TIME_OUT:
                  MessageBox.Show(Resources.Strings.NoAnswerFromAmplifier, Resources.Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
                  break;
-                case eFAULT.AbortedByDevice:
+                case eFAULT.E_AMPLIFIER_ABORT:
                  MessageBox.Show(Resources.Strings.MeasurementAbortedByAmplifier, Resources.Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
                  break;
-                case eFAULT.AbortedByUser:
+                case eFAULT.E_AMPLIFIER_USER_ABORT:
                  MessageBox.Show(Resources.Strings.MeasurementAbortedByUser, Resources.Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
                  break;
-                case eFAULT.NotInitialized:
+                case eFAULT.E_PORT_CLOSED:
                  MessageBox.Show(Resources.Strings.NoConnectionToAmplifier, Resources.Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
                  break;
-                case eFAULT.SessionInterpreterException:
-                case eFAULT.SessionFormatException:
+                case eFAULT.E_SESSION_INTERPRET_ERR:
+                case eFAULT.E_SESSION_RS232_LOST_BYTES:
                  MessageBox.Show(Resources.Strings.SessionInterpretationError, Resources.Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
                  break;
                 default:
@@ -66,15 +66,15 @@ namespace LoadModelTool.GUI
             // message is then formatted with a null component name.
             switch (exception.versionType)
             {
-                case eVERSION_TYPE.DEVICE_INFO_FORMAT:
+                case eVERSION_TYPE.E_DEVICE_INFO_FORMAT:
                     strMissingOrIncompatibleFW = Resources.Strings.DeviceInfoFormat;
                     bOldFWDetected = exception.unsupportedVersion < exception.supportedDeviceInfoFormat;
                     break;
-                case eVERSION_TYPE.SW_FID:
+                case eVERSION_TYPE.E_SWFID:
                     strMissingOrIncompatibleFW = Resources.Strings.SWFID;
                     bOldFWDetected = exception.unsupportedVersion < exception.supportedSWFID;
                     break;
-                case eVERSION_TYPE.LOAD_MONITOR_MODEL_FORMAT:
+                case eVERSION_TYPE.E_LOAD_MONITOR_MODEL_FORMAT:
                     strMissingOrIncompatibleFW = Resources.Strings.LoadMonitorModelFormat;
                     bOldFWDetected = exception.unsupportedVersion < exception.supportedLoadMonitorModelFormat;
                     break;

@@ -282,7 +282,7 @@ namespace LoadModelTool.GUI
 
             double fMaxSum = 0;
             // If no region has positive area, the default buffer stays selected.
-            eBIN_SELECT_BUFFER eSelectedBuffer = eBIN_SELECT_BUFFER.E_BUFFER_01;
+            eBIN_SELECT_BUFFER eSelectedBuffer = eBIN_SELECT_BUFFER.E_LF;
             foreach (var binRange in m_lBinRange)
             {
                 double fSum = calculateAreaForRange(binRange);

@@ -20,12 +20,12 @@ namespace LoadModelTool.GUI
 
         /// <summary>
         /// A missing or unreadable settings file is silently ignored, and the current
-        /// applicationSettings stay in place. The file name is relative, so it resolves against the
-        /// process working directory.
+        /// applicationSettings stay in place. The file is looked for in the user's application-data
+        /// folder, where the serialization facade saves and loads it.
         /// </summary>
         public void tryLoadApplicationSettingsFile()
         {
-            if (File.Exists(CFormController.C_APPLICATION_SETTINGS_FILENAME))
+            if (File.Exists(Application.LocalUserAppDataPath + @"\" + CFormController.C_APPLICATION_SETTINGS_FILENAME))
             {
                 try
                 {

@@ -1,4 +1,3 @@
-using LoadModelTool.Tasks;
 using LoadModelTool.Utility;
 using System;
 using System.Collections.Generic;

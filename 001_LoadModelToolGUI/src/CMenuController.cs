@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Logic;
 using LoadModelTool.Resources;
 
 namespace LoadModelTool.GUI

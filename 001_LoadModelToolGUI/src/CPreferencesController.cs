@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Logic;
 
 namespace LoadModelTool.GUI
 {
@@ -21,7 +20,7 @@ namespace LoadModelTool.GUI
             // the properties can change each one on its own afterwards.
             setIsoUnit();
             // No port until listDevice recognises a product name.
-            m_ePort = ePORT.NONE;
+            m_ePort = ePORT.E_CLOSED;
         }
 
         public virtual double convertLength(double fLength, eISO_CONVERT eIsoConvert)
@@ -41,7 +40,7 @@ namespace LoadModelTool.GUI
                 case eISO_SELECTION.E_NON_ISO:
                     switch (eIsoConvert)
                     {
-                        case eISO_CONVERT.E_CONVERT_TO_UI:
+                        case eISO_CONVERT.E_CONVERT_TO_GUI:
                             fConvertedLength = CLogicFacade.instance.preferencesFacade.meterToFeet(fLength);
                             break;
                         case eISO_CONVERT.E_CONVERT_TO_LOGIC:
@@ -71,7 +70,7 @@ namespace LoadModelTool.GUI
 
                     switch (eIsoConvert)
                     {
-                        case eISO_CONVERT.E_CONVERT_TO_UI:
+                        case eISO_CONVERT.E_CONVERT_TO_GUI:
                             // To the UI: mm² area becomes a diameter, then a gauge number.
                             fDiameter = CLogicFacade.instance.preferencesFacade.calculateDiameter(fArea);
                             fConvertedArea = CLogicFacade.instance.preferencesFacade.mmToASWMusicGauge(fDiameter);
@@ -102,7 +101,7 @@ namespace LoadModelTool.GUI
                 case eISO_SELECTION.E_NON_ISO:
                     switch (eIsoConvert)
                     {
-                        case eISO_CONVERT.E_CONVERT_TO_UI:
+                        case eISO_CONVERT.E_CONVERT_TO_GUI:
                             fConvertedTemperature = CLogicFacade.instance.preferencesFacade.celciusToFarenheit(fTemperature);
                             break;
                         case eISO_CONVERT.E_CONVERT_TO_LOGIC:
@@ -121,11 +120,11 @@ namespace LoadModelTool.GUI
             // names, with no surrounding spaces.
             if (strProduct.ToLower().CompareTo("plm+/plm series") == 0)
             {
-                m_ePort = ePORT.PLM_PLUS_SERIES;
+                m_ePort = ePORT.E_USB;
             }
             else if (strProduct.ToLower().CompareTo("rs232") == 0)
             {
-                m_ePort = ePORT.RS232;
+                m_ePort = ePORT.E_RS232;
             }
             else return null;
 

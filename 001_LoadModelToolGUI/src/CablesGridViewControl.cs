@@ -54,13 +54,13 @@ namespace LoadModelTool.GUI
             {
                 switch (pair.Key)
                 {
-                    case eCABLE_MATERIAL.E_COPPER:
+                    case eCABLE_MATERIAL.E_OXYGEN_FREE_COPPER:
                         m_ilMaterials.Add(new CCableMaterial(pair.Key, Strings.OxygenFreeCopper, pair.Value));
                         break;
-                    case eCABLE_MATERIAL.E_COPPER_REGULAR:
+                    case eCABLE_MATERIAL.E_ORDINARY_COPPER:
                         m_ilMaterials.Add(new CCableMaterial(pair.Key, Strings.RegularCopper, pair.Value));
                         break;
-                    case eCABLE_MATERIAL.E_COPPER_TINNED:
+                    case eCABLE_MATERIAL.E_TINNED_COPPER:
                         m_ilMaterials.Add(new CCableMaterial(pair.Key, Strings.TinnedCopper, pair.Value));
                         break;
                     default:
@@ -96,7 +96,7 @@ namespace LoadModelTool.GUI
                 SuspendLayout();
 
                 // Any value other than metric is treated as US units.
-                if (value == eISO_SELECTION.E_METRIC)
+                if (value == eISO_SELECTION.E_ISO)
                     dgvCables.Columns["Length"].HeaderText = new StringBuilder().AppendFormat(Strings.Length, Strings.m).ToString();
                 else // E_US
                     dgvCables.Columns["Length"].HeaderText = new StringBuilder().AppendFormat(Strings.Length, Strings.Feet).ToString();
@@ -115,7 +115,7 @@ namespace LoadModelTool.GUI
             {
                 SuspendLayout();
 
-                if (value == eISO_SELECTION.E_METRIC)
+                if (value == eISO_SELECTION.E_ISO)
                     dgvCables.Columns["Area"].HeaderText = new StringBuilder().AppendFormat(Strings.Area, Strings.mm2).ToString();
                 else // E_US
                     dgvCables.Columns["Area"].HeaderText = new StringBuilder().AppendFormat(Strings.Area, Strings.GaugeAWG).ToString();
@@ -747,7 +747,7 @@ namespace LoadModelTool.GUI
                 // handling of CApplicationSettingsException
                 eAPPLICATION_SETTINGS_EXCEPTION actualCause = ex.cause;
                 // Any other cause of this exception is not reported to the user.
-                if (actualCause == eAPPLICATION_SETTINGS_EXCEPTION.E_NO_SELECTION_PLM)
+                if (actualCause == eAPPLICATION_SETTINGS_EXCEPTION.E_PORT_DEVICE_NOT_SELECTED)
                     MessageBox.Show(Strings.NoPLMSelected, Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			} catch ( Exception ex )
             {

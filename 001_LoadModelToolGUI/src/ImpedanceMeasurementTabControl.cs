@@ -143,7 +143,7 @@ namespace LoadModelTool.GUI
                         // Blocks here until the progress dialog closes; the group and the RDC flag
                         // are fixed.
                         SeqImpedanceMeasurementProgress impedanceMeasurementProgress = new SeqImpedanceMeasurementProgress(
-                            eGROUP.GROUP_A, m_strUser, m_strSerialNumber, m_strComment, m_nAmbientTemperature, true);
+                            eGROUP.E_ALL_MEASUREMENTS, m_strUser, m_strSerialNumber, m_strComment, m_nAmbientTemperature, true);
                         impedanceMeasurementProgress.ShowDialog();
                     }
                     else
@@ -172,9 +172,9 @@ namespace LoadModelTool.GUI
                 catch (CApplicationSettingsException ex)
                 {
                     eAPPLICATION_SETTINGS_EXCEPTION cause = ex.cause;
-                    // Only NO_PLM_SELECTED is shown to the user; other causes end here without a
+                    // Only E_PORT_DEVICE_NOT_SELECTED is shown to the user; other causes end here without a
                     // message.
-                    if (cause == eAPPLICATION_SETTINGS_EXCEPTION.NO_PLM_SELECTED)
+                    if (cause == eAPPLICATION_SETTINGS_EXCEPTION.E_PORT_DEVICE_NOT_SELECTED)
                     {
                         MessageBox.Show(Resources.Strings.NoPLMSelected, Resources.Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
@@ -225,7 +225,7 @@ namespace LoadModelTool.GUI
             catch (CApplicationSettingsException ex)
             {
                 eAPPLICATION_SETTINGS_EXCEPTION cause = ex.cause;
-                if (cause == eAPPLICATION_SETTINGS_EXCEPTION.NO_PLM_SELECTED)
+                if (cause == eAPPLICATION_SETTINGS_EXCEPTION.E_PORT_DEVICE_NOT_SELECTED)
                 {
                     MessageBox.Show(Resources.Strings.NoPLMSelected, Resources.Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
@@ -249,7 +249,7 @@ namespace LoadModelTool.GUI
             // Runs on a thread-pool thread. An exception thrown here reaches the completed handler
             // as e.Error, and the return value arrives as e.Result.
             NewImpedanceMeasurement dlg = e.Argument as NewImpedanceMeasurement;
-            e.Result = CController.instance.impedanceMeasureController.doImpedanceMeasurement(eGROUP.GROUP_A, dlg.ambientTemperature, dlg.user, dlg.serialNumber, dlg.comment, true);
+            e.Result = CController.instance.impedanceMeasureController.doImpedanceMeasurement(eGROUP.E_ALL_MEASUREMENTS, dlg.ambientTemperature, dlg.user, dlg.serialNumber, dlg.comment, true);
         }
 
         private void impedanceMeasurementsControl_ModelChanged(object sender, EventArgs e)

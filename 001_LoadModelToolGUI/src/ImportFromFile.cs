@@ -360,7 +360,7 @@ namespace LoadModelTool.GUI
           {
             // New band
             eVERIFY_NAME bandNameVerification = CBandInputVerification.Instance.VerifyName(row.Cells["NewBandName"].Value as string);
-            if(bandNameVerification != eVERIFY_NAME.NO_ERROR)
+            if(bandNameVerification != eVERIFY_NAME.E_OK)
             {
               MessageBox.Show(CBandInputVerification.Instance.ErrorTextName(bandNameVerification), Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
               return false;

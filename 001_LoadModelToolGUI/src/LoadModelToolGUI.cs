@@ -7,11 +7,11 @@ using System.Text;
 using System.Windows.Forms;
 using LoadModelTool;
 using LoadModelTool.DataContainer;
-using LoadModelTool.Serialization;
 using LoadModelTool.Resources;
-using P20Com;
 using Geni = System.Environment;
 using Cab = LoadModelTool.DataContainer.CCable;
+using Mdl = LoadModelTool.DataContainer.CModel;
+using Bnd = LoadModelTool.DataContainer.CBand;
 using Drw = System.Drawing;
 using LMT = LoadModelTool;
 using Spec = System.Environment.SpecialFolder;
@@ -96,7 +96,7 @@ namespace LoadModelTool.GUI {
                     identificationModelToolStripMenuItem.Enabled = true;
                     buttonIdentificationModel.Image = global::LoadModelTool.Properties.Resources.Computer_Speaker_Black_Check;
                     break;
-                case eMEASURE_ICON.E_NONE:
+                case eMEASURE_ICON.E_DISABLED:
                 default: buttonIdentificationModel.Enabled = true;
                     identificationModelToolStripMenuItem.Enabled = true;
                     buttonIdentificationModel.Image = global::LoadModelTool.Properties.Resources.Computer_Speaker_Black;
@@ -285,14 +285,14 @@ namespace LoadModelTool.GUI {
                     this.toolTipLoadModelTool.RemoveAll();
 
                     // Create a new model by using the information of the NewSpeakerModelDlg.
-                    CModel model = new CModel(newSpeakerModelDlg.Manufacturer, newSpeakerModelDlg.Model, newSpeakerModelDlg.HostText);
+                    Mdl model = new Mdl(newSpeakerModelDlg.Manufacturer, newSpeakerModelDlg.Model, newSpeakerModelDlg.HostText);
 
                     //Add the bands from the NewSpeakerModelDlg
-                    CBand band = null;
+                    Bnd band = null;
                     // The bands and cables are copied field by field into new CBand and CCable
                     // objects, so the model never shares instances with the dialog's lists.
                     for (int bandNumber = 0; bandNumber < newSpeakerModelDlg.Bands.Count; bandNumber++) {
-                        band = new CBand();
+                        band = new Bnd();
                         band.name = newSpeakerModelDlg.Bands[bandNumber].name;
                         band.lowFrequency = newSpeakerModelDlg.Bands[bandNumber].lowFrequency;
                         band.highFrequency = newSpeakerModelDlg.Bands[bandNumber].highFrequency;
@@ -420,13 +420,13 @@ namespace LoadModelTool.GUI {
                 updateButtonIcons();
             } catch (CSerializationException serializationException) {
                 switch (serializationException.errorCode) {
-                    case eSERIALIZATION_ERROR.E_INVALID_PARAMETERS:
-                    case eSERIALIZATION_ERROR.E_INVALID_PROCESS:
+                    case eSERIALIZATION_ERROR.E_CORRUPT_DATA:
+                    case eSERIALIZATION_ERROR.E_CHECKSUM_ERROR:
                         MessageBox.Show(LMT.Resources.Strings.FileIsCorrupt, LMT.Resources.Strings.MessageBoxHeader,
                             Buttons.OK, MessageBoxIcon.Error);
                         break;
 
-                    case eSERIALIZATION_ERROR.E_INVALID_FILE_VERSION:
+                    case eSERIALIZATION_ERROR.E_MODEL_DATA_VERSION:
                         MessageBox.Show(LMT.Resources.Strings.FileVersionNotSupported, LMT.Resources.Strings.MessageBoxHeader,
                             Buttons.OK, MessageBoxIcon.Error);
                         break;
@@ -845,7 +845,7 @@ namespace LoadModelTool.GUI {
 
                 // Only a missing device is shown to the user. Other application-settings causes
                 // end here with no message.
-                if (cause == eAPPLICATION_SETTINGS_EXCEPTION.E_NO_DEVICE_FOUND) {
+                if (cause == eAPPLICATION_SETTINGS_EXCEPTION.E_PORT_DEVICE_NOT_SELECTED) {
                     MessageBox.Show(LMT.Resources.Strings.NoPLMSelected,
                         LMT.Resources.Strings.MessageBoxHeader, Buttons.OK, MessageBoxIcon.Error);
                 }
@@ -1104,11 +1104,11 @@ namespace LoadModelTool.GUI {
             // 
             // imageListStatusIcons
             // 
-            this.imageListStatusIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListStatusIcons.ImageStream")));
+            this.imageListStatusIcons.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.imageListStatusIcons.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageListStatusIcons.Images.SetKeyName(0, "Restricted_16x16.png");
-            this.imageListStatusIcons.Images.SetKeyName(1, "Warning_16x16.png");
-            this.imageListStatusIcons.Images.SetKeyName(2, "Check_16x16.png");
+            this.imageListStatusIcons.Images.Add("Restricted_16x16.png", global::LoadModelTool.Properties.Resources.Restricted_16x16);
+            this.imageListStatusIcons.Images.Add("Warning_16x16.png", global::LoadModelTool.Properties.Resources.Warning_16x16);
+            this.imageListStatusIcons.Images.Add("Check_16x16.png", global::LoadModelTool.Properties.Resources.Check_16x16);
             // 
             // toolTipLoadModelTool
             // 

@@ -96,10 +96,10 @@ namespace LoadModelTool.GUI
 
 			IList<KeyValuePair<eDISTANCE_SELECTION_METHOD, string>> iDistanceSelectionMethodsWithNames = new List<KeyValuePair<eDISTANCE_SELECTION_METHOD, string>>();
 
-			iDistanceSelectionMethodsWithNames.Add(new KeyValuePair<eDISTANCE_SELECTION_METHOD, string>(eDISTANCE_SELECTION_METHOD.E_CUSTOM_SELECTION, Resources.Strings.Custom));
-			iDistanceSelectionMethodsWithNames.Add(new KeyValuePair<eDISTANCE_SELECTION_METHOD, string>(eDISTANCE_SELECTION_METHOD.E_TIGHT_SELECTION, Resources.Strings.Tight));
-			iDistanceSelectionMethodsWithNames.Add(new KeyValuePair<eDISTANCE_SELECTION_METHOD, string>(eDISTANCE_SELECTION_METHOD.E_MEDIUM_SELECTION, Resources.Strings.Medium));
-			iDistanceSelectionMethodsWithNames.Add(new KeyValuePair<eDISTANCE_SELECTION_METHOD, string>(eDISTANCE_SELECTION_METHOD.E_LOOSE_SELECTION, Resources.Strings.Loose));
+			iDistanceSelectionMethodsWithNames.Add(new KeyValuePair<eDISTANCE_SELECTION_METHOD, string>(eDISTANCE_SELECTION_METHOD.E_CUSTOM_FIT, Resources.Strings.Custom));
+			iDistanceSelectionMethodsWithNames.Add(new KeyValuePair<eDISTANCE_SELECTION_METHOD, string>(eDISTANCE_SELECTION_METHOD.E_TIGHT_FIT, Resources.Strings.Tight));
+			iDistanceSelectionMethodsWithNames.Add(new KeyValuePair<eDISTANCE_SELECTION_METHOD, string>(eDISTANCE_SELECTION_METHOD.E_MEDIUM_FIT, Resources.Strings.Medium));
+			iDistanceSelectionMethodsWithNames.Add(new KeyValuePair<eDISTANCE_SELECTION_METHOD, string>(eDISTANCE_SELECTION_METHOD.E_LOOSE_FIT, Resources.Strings.Loose));
 			
 			comboBoxDistanceSelectionMethod.DataSource = iDistanceSelectionMethodsWithNames;
 			comboBoxDistanceSelectionMethod.ValueMember = "Key";
@@ -280,7 +280,7 @@ namespace LoadModelTool.GUI
             eDISTANCE_SELECTION_METHOD eDistanceSelectionMethod = keyValuePair.Key;
             
 			// #145 - make the limits read only
-            if (eDistanceSelectionMethod != eDISTANCE_SELECTION_METHOD.E_CUSTOM_SELECTION)
+            if (eDistanceSelectionMethod != eDISTANCE_SELECTION_METHOD.E_CUSTOM_FIT)
             {
             	textBoxCorrectSpeakerDistance.ReadOnly = true;
             	textBoxCorrectSpeakerDistance.BorderStyle = BorderStyle.FixedSingle;

@@ -363,7 +363,7 @@ namespace LoadModelTool.GUI
         /// <param name="e"><see cref="EventArgs"/></param>
         private void NewImpedanceMeasurement_Load(object sender, EventArgs e)
         {
-            if (CController.eTemperatureUnit.E_UNIT_TEMPERATURE_CELCIUS == CController.instance.preferencesController.temperatureUnit)
+            if (eISO_SELECTION.E_ISO == CController.instance.preferencesController.temperatureUnit)
             {
                 labelUnit.Text = Strings.DegreeCelcius;
             }

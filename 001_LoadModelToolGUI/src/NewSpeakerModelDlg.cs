@@ -17,7 +17,7 @@ namespace LoadModelTool.GUI
     private string m_manufacturer;
     private string m_model;
     private string m_hosttext;
-    private List<CBand> m_bands = new List<CBand>();
+    private List<DataContainer.CBand> m_bands = new List<DataContainer.CBand>();
 
     #endregion
 
@@ -55,7 +55,7 @@ namespace LoadModelTool.GUI
       get { return m_hosttext; }
     }
 
-    public List<CBand> Bands
+    public List<DataContainer.CBand> Bands
     {
       get { return m_bands; }
     }
@@ -259,14 +259,14 @@ namespace LoadModelTool.GUI
         return;
       }
       m_hosttext = sHosttext;
-      CBand band = null;
+      DataContainer.CBand band = null;
       DataGridViewRow row = null;
       // Cell values are stored as strings, so each one is parsed again here, and an empty,
       // non-numeric or out-of-range value becomes 0 instead of stopping the loop.
       for (int count = 0; count < dataGridViewBand.Rows.Count; count++)
       {
         row = dataGridViewBand.Rows[count];
-        band = new CBand();
+        band = new DataContainer.CBand();
 
         band.name = row.Cells["BandName"].Value.ToString();
         try

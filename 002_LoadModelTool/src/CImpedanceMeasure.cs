@@ -1,4 +1,3 @@
-using DataEngine;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

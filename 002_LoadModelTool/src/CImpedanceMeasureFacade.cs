@@ -246,7 +246,7 @@ namespace LoadModelTool
                             // The distance array is assumed to be indexed like
                             // band.impedanceMeasurements, which is why the lookup below uses
                             // IndexOf.
-                            double[] arrEuclidianDistance = CLogicFacade.instance.bandVerificationFacade.calculateDistance(band.impedanceMeasurements, ilistUseInModel);
+                            IList<double> arrEuclidianDistance = CLogicFacade.instance.bandVerificationFacade.calculateDistance(band.impedanceMeasurements, ilistUseInModel);
 
                             if (arrEuclidianDistance[band.impedanceMeasurements.IndexOf(measurement)] >
                                 CUtilityFacade.instance.constantsFacade.impedanceMeasurement.badMeasurementDistance)
@@ -506,7 +506,7 @@ namespace LoadModelTool
                     cmdParamRead.startAddress = unAddress;
                     cmdParamRead.parameterCount = 1;
                     CP20Com.doTransaction(cmdParamRead);
-                    uint unReturnCode = cmdParamRead.response.returnCode;
+                    var unReturnCode = cmdParamRead.response.returnCode;
                     memoryData = new CMemoryData(eMEMORY_DATA_TYPE.E_FLOAT, unAddress);
                     // Element 0 is read without a count check, so an empty reply throws here. The
                     // exception reaches the caller's outer finally, but the inner try has not
@@ -727,7 +727,7 @@ namespace LoadModelTool
                                 break;
                         }
                         CP20Com.doTransaction(cmdParamWrite);
-                        uint unReturnCode = cmdParamWrite.response.returnCode;
+                        var unReturnCode = cmdParamWrite.response.returnCode;
                     }
                 }
             }

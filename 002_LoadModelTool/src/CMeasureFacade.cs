@@ -377,20 +377,20 @@ namespace LoadModelTool
 			// Fehlerbehandlung
 			if( bTimeOut )
 			{
-				throw new CCommunicationException( eFAULT.FAULT_COMMUNICATION_TIMEOUT );
+				throw new CCommunicationException( eFAULT.E_AMPLIFIER_RESPOND_TIME_OUT );
 			}
 
 			// Messung fehlgeschlagen im Verstärker
 			if( bAmplifierError )
 			{
-				throw new CCommunicationException( eFAULT.FAULT_COMMUNICATION_AMPLIFIER_ABORT );
+				throw new CCommunicationException( eFAULT.E_AMPLIFIER_ABORT );
 			}
 
 			// User hat Messung abgebrochen
 			if( (eMeasureOperation != eMEASUREMENT_OPERATION.E_STOP_MEASURE)
 				&& (cmdParameterRead.response.parameterListInt[ 0 ] == C_MEASURE_RESPONSE_USER_ABORT) )
 			{
-				throw new CCommunicationException( eFAULT.FAULT_COMMUNICATION_USER_ABORT );
+				throw new CCommunicationException( eFAULT.E_AMPLIFIER_USER_ABORT );
 			}
 		}
 
@@ -445,7 +445,7 @@ namespace LoadModelTool
 			if( (p20Cmd.response == null)
 				|| (p20Cmd.response.parameterListInt.Count != p20Cmd.parameterCount))
 			{
-				throw new CCommunicationException( eFAULT.FAULT_COMMUNICATION_DEVICE_RETURNS_INVALID_DATA );
+				throw new CCommunicationException( eFAULT.E_PARSE_FAILED );
 			}
 			
 			return p20Cmd.response.parameterListInt[0];
@@ -466,7 +466,7 @@ namespace LoadModelTool
 			if( (p20Cmd.response == null)
 				|| (p20Cmd.response.parameterListInt.Count != p20Cmd.parameterCount))
 			{
-				throw new CCommunicationException( eFAULT.FAULT_COMMUNICATION_DEVICE_RETURNS_INVALID_DATA );
+				throw new CCommunicationException( eFAULT.E_PARSE_FAILED );
 			}
 			
 			string strDICOVersion = p20Cmd.response.parameterListInt[0].ToString() + "."

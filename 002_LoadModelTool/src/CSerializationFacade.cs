@@ -585,6 +585,8 @@ namespace LoadModelTool
 
             StringBuilder sb = new StringBuilder();
             CStringWriterEx sw = new CStringWriterEx(sb, Encoding.GetEncoding("iso-8859-1"));
+            // calculateMd5 reads the file back split on CRLF, so it is written with CRLF.
+            sw.NewLine = "\r\n";
             XmlSerializer serializerModel = new XmlSerializer(typeof(Model));
             serializerModel.Serialize(sw, model);
             sw.Close();

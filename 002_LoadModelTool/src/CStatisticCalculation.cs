@@ -1,4 +1,3 @@
-using P20ComCLI;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace LoadModelTool
 {
@@ -133,6 +134,67 @@ namespace LoadModelTool
             this.m_groupCollection.Remove(groupTag);
         }
 
+    }
+
+    /// <summary>
+    /// List that raises ItemAdded and ItemRemoved for every change made through IList. An item is
+    /// removed before ItemRemoved is raised, and Clear raises ItemRemoved once per item. The
+    /// handlers are serialized with the list, so the groups of a CGroupCollection stay linked
+    /// after a load.
+    /// </summary>
+    [Serializable]
+    public class ListWithNotification<T> : Collection<T>
+    {
+        public event EventHandler<ListModifiedEventArgs<T>> ItemAdded;
+
+        public event EventHandler<ListModifiedEventArgs<T>> ItemRemoved;
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            onItemAdded(item);
+        }
+
+        protected override void SetItem(int index, T item)
+        {
+            T oldItem = this[index];
+            base.SetItem(index, item);
+            onItemRemoved(oldItem);
+            onItemAdded(item);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            T item = this[index];
+            base.RemoveItem(index);
+            onItemRemoved(item);
+        }
+
+        protected override void ClearItems()
+        {
+            List<T> items = new List<T>(this);
+            base.ClearItems();
+            foreach (T item in items)
+            {
+                onItemRemoved(item);
+            }
+        }
+
+        private void onItemAdded(T item)
+        {
+            if (ItemAdded != null)
+            {
+                ItemAdded(this, new ListModifiedEventArgs<T>(item));
+            }
+        }
+
+        private void onItemRemoved(T item)
+        {
+            if (ItemRemoved != null)
+            {
+                ItemRemoved(this, new ListModifiedEventArgs<T>(item));
+            }
+        }
     }
 
     /// <summary>

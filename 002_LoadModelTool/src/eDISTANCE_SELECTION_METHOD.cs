@@ -9,6 +9,10 @@ namespace LoadModelTool
     public enum eDISTANCE_SELECTION_METHOD
     {
         /// <summary>
+        /// Not set: read from old model files only
+        /// </summary>
+        E_UNINITIALIZED = 0,
+        /// <summary>
         /// The custom fit method
         /// </summary>
         E_CUSTOM_FIT = 1,

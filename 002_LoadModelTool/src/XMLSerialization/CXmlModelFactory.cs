@@ -106,6 +106,8 @@ namespace LoadModelTool.XMLSerialization
             StringBuilder sb = new StringBuilder();
 
             StringWriter sw = new StringWriter(sb);
+            // calculateMd5 splits on CRLF, so the XML is written with CRLF on every system.
+            sw.NewLine = "\r\n";
 
             // The whole model, including the creation time and the user and computer names, is
             // serialized. The same input therefore gives a different checksum on each run.

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace LoadModelTool.Tests
+{
+    /// <summary>
+    /// One test a logic job, through the facades as CLogicFacade joins them, with the amplifier
+    /// stand-in behind them.
+    /// </summary>
+    public class LogicJobTests
+    {
+        [Fact]
+        public void NewModelHoldsBandsCablesAndRouting()
+        {
+            CModel model = TestModel.create();
+
+            Assert.Equal(new[] { "LF", "HF" }, new[] { model.bands[0].name, model.bands[1].name });
+            Assert.Equal("HOST", model.hostText);
+            Assert.Single(model.cables);
+            Assert.Same(model.bands[1], model.connector.getBand(1));
+            Assert.Same(model.cables[0], model.connector.getCable(0));
+            Assert.False(model.connector.isChannelConnected(2));
+            Assert.True(model.bands[0].voltageOut > 0);
+        }
+
+        [Fact]
+        public void SavedModelLoadsBackAndAChangedByteIsRefused()
+        {
+            CModel model = TestModel.create();
+            TestModel.measure(2);
+            string strFile = Path.GetTempFileName();
+            CSerializationFacade serialization = CLogicFacade.instance.serializationFacade;
+            serialization.saveModelToFile(strFile, model);
+
+            CModel loaded = serialization.loadModelFromFile(strFile);
+            Assert.Equal("Speaker", loaded.speakerModel);
+            Assert.Equal(2, loaded.bands[1].impedanceMeasurements.Count);
+            Assert.Equal(model.bands[1].impedanceMeasurements[1].samples[30].magnitude,
+                loaded.bands[1].impedanceMeasurements[1].samples[30].magnitude);
+            Assert.Same(loaded.cables[0], loaded.connector.getCable(1));
+
+            byte[] arFile = File.ReadAllBytes(strFile);
+            arFile[arFile.Length - 20] ^= 0x55;
+            File.WriteAllBytes(strFile, arFile);
+            CSerializationException ex = Assert.Throws<CSerializationException>(() => serialization.loadModelFromFile(strFile));
+            Assert.Equal(eSERIALIZATION_ERROR.E_CHECKSUM_ERROR, ex.errorCode);
+            File.Delete(strFile);
+        }
+
+        [Fact]
+        public void ImpedanceMeasurementAddsOneMeasurementPerBand()
+        {
+            CModel model = TestModel.create();
+
+            IList<CImpedanceMeasure> measurements = CLogicFacade.instance.measureFacade.impedanceMeasure.doImpedanceMeasurement(
+                eGROUP.E_ALL_MEASUREMENTS, 22, "user", "SN1", "comment", "1.0", true, false);
+
+            Assert.Equal(2, measurements.Count);
+            foreach (CBand band in model.bands)
+            {
+                CImpedanceMeasure measurement = Assert.Single(band.impedanceMeasurements);
+                Assert.Equal(148, measurement.sampleLength);
+                Assert.True(measurement.samplesFeature.meanFeatureLength > 0);
+                Assert.Equal("1.4.2b3", measurement.DICOVersion);
+                Assert.Equal(1234567u, measurement.amplifierSerialNumber);
+            }
+            Assert.InRange(model.bands[0].impedanceMeasurements[0].rdc0, 5.5, 5.7);
+            Assert.Equal(148, model.bands[0].meanImpedanceMeasurement.Length);
+        }
+
+        [Fact]
+        public void PresetWritesTheBandsIntoTheAmplifierMemory()
+        {
+            CModel model = TestModel.create();
+            TestModel.measure(3);
+            foreach (CBand band in model.bands)
+            {
+                band.cable = model.cables[0];
+            }
+
+            CLogicFacade.instance.serializationFacade.sendPresetToAmplifier();
+
+            for (uint c = 0; c < 2; c++)
+            {
+                float fVoltageOut;
+                float fCableResistance;
+                float fRdc0;
+                TestModel.readWord(262144 + 375 * c + 369, out fVoltageOut);
+                TestModel.readWord(262144 + 375 * c + 3, out fCableResistance);
+                TestModel.readWord(262144 + 375 * c + 0, out fRdc0);
+                Assert.Equal((float)model.bands[(int)c].voltageOut, fVoltageOut);
+                Assert.Equal((float)model.cables[0].resistance, fCableResistance);
+                Assert.Equal((float)model.bands[(int)c].medianRdc0, fRdc0);
+            }
+            float fUnused;
+            Assert.Equal((uint)'H', TestModel.readWord(262144 + 334, out fUnused));
+            Assert.Equal((uint)'L', TestModel.readWord(262144 + 342, out fUnused));
+        }
+
+        [Fact]
+        public void CableResistanceIsMeasuredOnAChannel()
+        {
+            TestModel.create();
+
+            double fResistance = CLogicFacade.instance.measureFacade.measureCableResistance(2);
+
+            Assert.InRange(fResistance, 4.8, 5.0);
+        }
+
+        [Fact]
+        public void VersionCheckPassesAndRefusesAnUnsupportedSoftwareId()
+        {
+            TestModel.selectDevice();
+            CLogicFacade.instance.measureFacade.checkP20SoftwareVersion();
+
+            TestModel.writeWord(4, 99);
+            try
+            {
+                CP20SoftwareVersionException ex = Assert.Throws<CP20SoftwareVersionException>(
+                    () => CLogicFacade.instance.measureFacade.checkP20SoftwareVersion());
+                Assert.Equal(eVERSION_TYPE.E_SWFID, ex.versionType);
+                Assert.Equal(99u, ex.unsupportedVersion);
+            }
+            finally
+            {
+                TestModel.writeWord(4, 33);
+            }
+        }
+
+        [Fact]
+        public void TemperatureRunYieldsRisingResistanceAndStops()
+        {
+            CModel model = TestModel.create();
+            foreach (CBand band in model.bands)
+            {
+                band.selectedTemperatureMeasurement = new CTemperatureMeasurement(new List<CBandTemperatureSample>());
+                band.temperatureMeasurement.Add(band.selectedTemperatureMeasurement);
+            }
+            CTemperatureMeasureFacade temperature = CLogicFacade.instance.measureFacade.temperatureMeasureFacade;
+
+            temperature.startMeasurement();
+            List<CTemperatureSample[]> samples = new List<CTemperatureSample[]>();
+            DateTime end = DateTime.Now.AddSeconds(3);
+            while (DateTime.Now < end)
+            {
+                if (temperature.hasSample())
+                {
+                    samples.AddRange(temperature.getSample());
+                }
+                Thread.Sleep(50);
+            }
+            temperature.stopMeasurement();
+
+            Assert.True(samples.Count > 10);
+            Assert.InRange(model.bands[0].selectedTemperatureMeasurement.resistance0, 5.5, 5.7);
+            CTemperatureSample first = samples[0][0];
+            CTemperatureSample last = samples[samples.Count - 1][0];
+            Assert.True(last.counter > first.counter);
+            Assert.True(last.resistance > first.resistance);
+            Assert.Equal(eTEMPERATURE_MEASUREMENT_STATE.E_ABORT, temperature.measurementState);
+        }
+    }
+}
