@@ -117,7 +117,7 @@ namespace LoadModelTool.GUI
             this.dataGridViewChannelRouting.TabIndex = 0;
             this.dataGridViewChannelRouting.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewChannelRouting_CellValueChanged);
             this.dataGridViewChannelRouting.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewChannelRouting_CellClick);
-            this.dataGridViewChannelRouting.CurrentCellDirtyStateChanged += new System.EventHandler(this.dataGridViewChannelRouting_CurrentCellDirtyStateChanged);
+            this.dataGridViewChannelRouting.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dataGridViewChannelRouting_EditingControlShowing);
             // 
             // Channel
             // 

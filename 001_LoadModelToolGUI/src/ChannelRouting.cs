@@ -132,6 +132,18 @@ namespace LoadModelTool.GUI
 
         private void dataGridViewChannelRouting_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            // Mono stores the shown text of a combo choice instead of its ValueMember object, so
+            // the item chosen in the editing combo is put back in its place (this raises the
+            // event again with the object).
+            DataGridViewComboBoxEditingControl comboBox = dataGridViewChannelRouting.EditingControl as DataGridViewComboBoxEditingControl;
+            if (e.RowIndex >= 0 && comboBox != null && comboBox.SelectedItem != null
+                && dataGridViewChannelRouting.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn
+                && dataGridViewChannelRouting.Rows[e.RowIndex].Cells[e.ColumnIndex].Value is string)
+            {
+                dataGridViewChannelRouting.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = comboBox.SelectedItem;
+                return;
+            }
+
             // Keeps the read-only voltage cell in step with the band chosen in the same row.
             if (e.RowIndex >= 0 && e.ColumnIndex == dataGridViewChannelRouting.Columns["Band"].Index)
             {
@@ -143,14 +155,22 @@ namespace LoadModelTool.GUI
             }
         }
 
-        private void dataGridViewChannelRouting_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        private void dataGridViewChannelRouting_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            // The grid reuses one editing combo, so the handler is attached only once.
+            ComboBox comboBox = e.Control as ComboBox;
+            if (comboBox != null)
+            {
+                comboBox.SelectionChangeCommitted -= comboBox_SelectionChangeCommitted;
+                comboBox.SelectionChangeCommitted += comboBox_SelectionChangeCommitted;
+            }
+        }
+
+        private void comboBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
             // Commits a combo choice at once, so CellValueChanged updates the voltage straight
-            // away.
-            if (dataGridViewChannelRouting.IsCurrentCellDirty)
-            {
-                dataGridViewChannelRouting.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            }
+            // away (Mono raises no CurrentCellDirtyStateChanged for a combo cell).
+            dataGridViewChannelRouting.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         /// <summary>
