@@ -465,7 +465,8 @@ namespace Dundas.Charting.WinControl
             }
 
             double step = double.IsNaN(Interval) ? MajorTickMark.Interval : Interval;
-            target.Scale.MajorStepAuto = zoomed || Logarithmic || double.IsNaN(step);
+            // Zooming picks its own step, except where custom labels mark the ticks.
+            target.Scale.MajorStepAuto = (zoomed && CustomLabels.Count == 0) || Logarithmic || double.IsNaN(step);
             if (!target.Scale.MajorStepAuto)
             {
                 target.Scale.MajorStep = step;

@@ -2,6 +2,7 @@ namespace LoadModelTool.GUI
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Windows.Forms;
 
     /// <summary>
@@ -97,7 +98,10 @@ namespace LoadModelTool.GUI
             {
                 // Relies on the band collection keeping the same order and count it had when the
                 // rows were built.
-                m_iBandEnumerator.Current.cable = (CCable)dataGridViewCableSelection.Rows[i++].Cells["ColumnCable"].Value;
+                // Mono's combo cell keeps the chosen cable's name rather than the cable, so a name
+                // is looked up among the model's cables.
+                object value = dataGridViewCableSelection.Rows[i++].Cells["ColumnCable"].Value;
+                m_iBandEnumerator.Current.cable = value as CCable ?? CController.instance.modelSettingsController.getModel().cables.First(cable => cable.name == (string)value);
             }
 
             DialogResult = DialogResult.OK;

@@ -41,7 +41,7 @@ namespace LoadModelTool.GUI
             // cablesGridViewControl
             // 
             this.cablesGridViewControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.cablesGridViewControl.Location = new System.Drawing.Point(0, 0);
+            this.cablesGridViewControl.Location = new System.Drawing.Point(12, 12);
             this.cablesGridViewControl.Name = "cablesGridViewControl";
             this.cablesGridViewControl.Size = new System.Drawing.Size(780, 260);
             this.cablesGridViewControl.TabIndex = 0;
@@ -51,7 +51,7 @@ namespace LoadModelTool.GUI
             this.panelButtons.Controls.Add(this.buttonOK);
             this.panelButtons.Controls.Add(this.buttonCancel);
             this.panelButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelButtons.Location = new System.Drawing.Point(0, 260);
+            this.panelButtons.Location = new System.Drawing.Point(12, 272);
             this.panelButtons.Name = "panelButtons";
             this.panelButtons.Size = new System.Drawing.Size(780, 40);
             this.panelButtons.TabIndex = 1;
@@ -84,13 +84,14 @@ namespace LoadModelTool.GUI
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(780, 300);
+            this.ClientSize = new System.Drawing.Size(804, 312);
             this.Controls.Add(this.cablesGridViewControl);
             this.Controls.Add(this.panelButtons);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "CableSettings";
+            this.Padding = new System.Windows.Forms.Padding(12, 12, 12, 0);
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -133,7 +133,7 @@ namespace LoadModelTool.GUI
             this.Band.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.Band.HeaderText = "Band";
             this.Band.Name = "Band";
-            this.Band.Width = 100;
+            this.Band.Width = 110;
             // 
             // OutputVoltage
             // 

@@ -72,6 +72,7 @@ namespace LoadModelTool.GUI
             {
                 TabPage page = new TabPage(band.name);
                 page.Tag = band;
+                Controls.Add(page);
                 ImpedanceMeasurementsControl impedanceMeasurementsCtrl = new ImpedanceMeasurementsControl();
                 impedanceMeasurementsCtrl.Dock = DockStyle.Fill;
                 impedanceMeasurementsCtrl.band = band;
@@ -80,7 +81,6 @@ namespace LoadModelTool.GUI
                 page.Controls.Add(impedanceMeasurementsCtrl);
                 m_ilImpedanceMeasurementsControls.Add(impedanceMeasurementsCtrl);
                 CGUIUtility.setImpedanceTabPageIcon(page, CGUIUtility.calculateNrOfActiveImpedanceMeasurements(band), m_tooltip);
-                Controls.Add(page);
             }
             ResumeLayout(false);
         }
@@ -102,6 +102,9 @@ namespace LoadModelTool.GUI
 
         private void modelPublisher_newModel(object sender, EventArgs e)
         {
+            // Mono repaints the tabs while the selected page is removed and fails on its stale
+            // index, so no page stays selected while they are removed.
+            SelectedIndex = -1;
             RemoveAll();
             modelPublisher_bandAdded(sender, e);
             // Saving is enabled only when the new model has at least one band.

@@ -579,6 +579,7 @@ namespace LoadModelTool.GUI
 				CImpedanceMeasure measurement = row.Tag as CImpedanceMeasure;
 				
 				gbSelectedMeasurement.Visible = true;
+				gbSelectedMeasurement.Top = bnAdd.Bottom + 6;
 				gbSelectedMeasurement.Text = new StringBuilder().AppendFormat(Resources.Strings.SelectedMeasurement, m_band.impedanceMeasurements.IndexOf(measurement) + 1).ToString();
 				
 				// Two spaces separate date and time.
@@ -956,7 +957,7 @@ namespace LoadModelTool.GUI
 					// listeners are notified, so they see the updated reference.
 					measurement.useInModel = Convert.ToBoolean (row.Cells["UseInModel"].Value);
                     m_band.calculateMeanMeasurement();
-                    OnDataChanged(new EventArgs());
+                    BeginInvoke(new MethodInvoker(delegate { OnDataChanged(new EventArgs()); }));
 				}
             }
         }
@@ -991,6 +992,8 @@ namespace LoadModelTool.GUI
             if (numberOfSelectedMeasurements == 1 && Convert.ToBoolean(dgvMeasurements.Rows[e.RowIndex].Cells["UseInModel"].Value))
             {
                 e.Cancel = true;
+                // Mono shows the box unticked although the edit is cancelled; the rebuild shows it ticked.
+                BeginInvoke(new MethodInvoker(updateContents));
             }
             else
             {

@@ -48,6 +48,7 @@ namespace LoadModelTool.GUI
       lblSpeaker.Text = importModelSB.ToString();
 
       tvSelection.CheckBoxes = true;
+      dgvBandRouting.CellFormatting += dgvBandRouting_CellFormatting;
 
       // One list is shared by the column and every cell, so all cells offer the same items.
       IList<KeyValuePair<object, string>> ilToBandComboBoxItems = ceateBandSelectionComboBoxItemList();
@@ -241,10 +242,29 @@ namespace LoadModelTool.GUI
       }
     }
 
+    private void dgvBandRouting_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+    {
+      // Mono shows the value itself rather than its DisplayMember text.
+      if(e.ColumnIndex == dgvBandRouting.Columns["ToBand"].Index && e.Value == m_toNewBand)
+      {
+        e.Value = Strings.NewBand;
+        e.FormattingApplied = true;
+      }
+    }
+
     private void dgvBandRouting_CellEndEdit(object sender, DataGridViewCellEventArgs e)
     {
       if(e.RowIndex >= 0 && e.ColumnIndex == dgvBandRouting.Columns["ToBand"].Index)
       {
+        // Mono commits the shown text instead of the ValueMember key, so the key is looked up again.
+        DataGridViewComboBoxCell toBandCell = dgvBandRouting.Rows[e.RowIndex].Cells["ToBand"] as DataGridViewComboBoxCell;
+        foreach(KeyValuePair<object, string> item in toBandCell.DataSource as IList<KeyValuePair<object, string>>)
+        {
+          if(item.Value.Equals(toBandCell.Value) || item.ToString().Equals(toBandCell.Value))
+          {
+            toBandCell.Value = item.Key;
+          }
+        }
         updateNewBandNameCell(dgvBandRouting.Rows[e.RowIndex], dgvBandRouting.Rows[e.RowIndex].Cells["ToBand"].Value == m_toNewBand);
       }
     }
