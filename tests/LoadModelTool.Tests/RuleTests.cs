@@ -191,6 +191,34 @@ namespace LoadModelTool.Tests
             Assert.Empty(copy["other"]);
         }
 
+        [Fact]
+        public void InputChecksOfBandsCablesAndHostText()
+        {
+            GUI.CBandInputVerification band = GUI.CBandInputVerification.Instance;
+            Assert.Equal(GUI.eVERIFY_NAME.E_TOO_LONG, band.VerifyName("MIDS1"));
+            Assert.Equal(GUI.eVERIFY_NAME.E_EMPTY, band.VerifyName(""));
+            Assert.Equal(GUI.eVERIFY_INT.E_OK, band.VerifyFrequency(" 20000 "));
+            Assert.Equal(GUI.eVERIFY_INT.E_TOO_SMALL, band.VerifyFrequency("19"));
+            Assert.Equal(GUI.eVERIFY_INT.E_NOT_AN_INT, band.VerifyFrequency("1.5"));
+            Assert.Equal(GUI.eVERIFY_INT.E_TOO_BIG, band.VerifySensitivity("211"));
+            Assert.Equal(GUI.eVERIFY_INT.E_TOO_BIG, band.VerifyPower("5001"));
+            Assert.Equal(GUI.eVERIFY_FLOAT.E_TOO_SMALL, band.VerifyImpedance("-1"));
+            Assert.NotEmpty(band.ErrorTextHighFrequency(GUI.eVERIFY_INT.E_TOO_BIG));
+            Assert.Empty(band.ErrorTextPower(GUI.eVERIFY_INT.E_OK));
+
+            GUI.CCableInputVerification cable = GUI.CCableInputVerification.Instance;
+            Assert.Equal(GUI.eVERIFY_FLOAT.E_OK, cable.VerifyLength("0.1"));
+            Assert.Equal(GUI.eVERIFY_FLOAT.E_TOO_SMALL, cable.VerifyLength("0.09"));
+            Assert.Equal(GUI.eVERIFY_FLOAT.E_TOO_BIG, cable.VerifyArea("1000.5"));
+            Assert.Equal(GUI.eVERIFY_FLOAT.E_NOT_A_FLOAT, cable.VerifyResistivity("abc"));
+            Assert.Equal(GUI.eVERIFY_FLOAT.E_OK, cable.VerifyCableContactResistance("0"));
+            Assert.Equal(1.72e-8, cable.ExtractFloat("1.72E-08"), 12);
+
+            GUI.CNewSpeakerModelController speaker = GUI.CController.instance.newSpeakerModelController;
+            Assert.True(speaker.checkHostText("PLM 20-A"));
+            Assert.False(speaker.checkHostText("PLM_20"));
+        }
+
         private static T roundTrip<T>(T value)
         {
             MemoryStream stream = new MemoryStream();
