@@ -122,6 +122,7 @@ namespace LoadModelTool.GUI
             this.dataGridViewBand.TabIndex = 1;
             this.dataGridViewBand.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dataGridViewBand_CellValidating);
             this.dataGridViewBand.SelectionChanged += new System.EventHandler(this.dataGridViewBand_SelectionChanged);
+            this.dataGridViewBand.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dataGridViewBand_MouseClick);
             // 
             // ColumnName
             // 

@@ -173,6 +173,20 @@ namespace LoadModelTool.GUI
         }
 
         /// <summary>
+        /// Unlike .NET, Mono does not make the row of a row-header click current and raises no
+        /// RowHeaderMouseClick, so the row is made current here for the move buttons.
+        /// </summary>
+        private void dataGridViewBand_MouseClick(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = dataGridViewBand.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader && hit.RowIndex != dataGridViewBand.CurrentCellAddress.Y)
+            {
+                dataGridViewBand.CurrentCell = dataGridViewBand.Rows[hit.RowIndex].Cells[0];
+                dataGridViewBand.Rows[hit.RowIndex].Selected = true;
+            }
+        }
+
+        /// <summary>
         /// Enables move up only when a row above exists and move down only when a row below exists,
         /// and only while the current row is selected.
         /// </summary>

@@ -133,9 +133,11 @@ namespace LoadModelTool.GUI
             this.dgvCables.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dgvCables_UserDeletedRow);
             this.dgvCables.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgvCables_CellValidating);
             this.dgvCables.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvCables_CellEndEdit);
+            this.dgvCables.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvCables_CellFormatting);
             this.dgvCables.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvCables_CellClick);
             this.dgvCables.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgvCables_EditingControlShowing);
             this.dgvCables.SelectionChanged += new System.EventHandler(this.dgvCables_SelectionChanged);
+            this.dgvCables.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvCables_MouseClick);
             // 
             // Cable
             // 

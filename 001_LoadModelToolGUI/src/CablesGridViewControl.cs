@@ -329,6 +329,22 @@ namespace LoadModelTool.GUI
 					// note: events Enter and Leave are called on every displaying of the combo box
 					cb.Enter -= new EventHandler( comboBoxEditingControl_Enter );
 					cb.Enter += new EventHandler( comboBoxEditingControl_Enter );
+
+					// Mono opens the combo box on its first material and can commit only the shown
+					// name, so the cell's material is selected and the cell holds its name until
+					// Mono disposes the combo box at the end of the edit, committed or cancelled.
+					if ( Type.GetType( "Mono.Runtime" ) != null )
+					{
+						DataGridViewCell cell = dgvCables.CurrentCell;
+						cb.SelectedValue = cell.Value;
+						cell.Value = cb.Text;
+						cb.Disposed += delegate
+						{
+							foreach ( CCableMaterial material in m_ilMaterials )
+								if ( material.name.Equals( cell.Value ) )
+									cell.Value = material.material;
+						};
+					}
 				}
 			}
 		}
@@ -393,6 +409,18 @@ namespace LoadModelTool.GUI
 				}
 
 				calculateResistance( e );
+			}
+		}
+
+		/// <summary>
+		/// Mono shows a material cell's enum value itself instead of the material's name.
+		/// </summary>
+		private void dgvCables_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			if ( e.Value is eCABLE_MATERIAL )
+			{
+				e.Value = m_ilMaterials[(int)(eCABLE_MATERIAL)e.Value].name;
+				e.FormattingApplied = true;
 			}
 		}
 
@@ -650,6 +678,20 @@ namespace LoadModelTool.GUI
                 }
             }
         }
+
+		/// <summary>
+		/// Unlike .NET, Mono does not make the row of a row-header click current and raises no
+		/// RowHeaderMouseClick, so the row is made current here for the delete button.
+		/// </summary>
+		private void dgvCables_MouseClick(object sender, MouseEventArgs e)
+		{
+			DataGridView.HitTestInfo hit = dgvCables.HitTest( e.X, e.Y );
+			if ( hit.Type == DataGridViewHitTestType.RowHeader && hit.RowIndex != dgvCables.CurrentCellAddress.Y )
+			{
+				dgvCables.CurrentCell = dgvCables.Rows[hit.RowIndex].Cells["Cable"];
+				dgvCables.Rows[hit.RowIndex].Selected = true;
+			}
+		}
 
         private void bnDeleteCable_Click(object sender, EventArgs e)
         {

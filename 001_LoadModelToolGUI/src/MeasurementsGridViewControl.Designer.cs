@@ -74,6 +74,7 @@ namespace LoadModelTool.GUI
 			this.dataGridViewMeasurements.SortCompare += new System.Windows.Forms.DataGridViewSortCompareEventHandler(this.dataGridViewMeasurements_SortCompare);
 			this.dataGridViewMeasurements.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dataGridViewMeasurements_UserDeletedRow);
 			this.dataGridViewMeasurements.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewMeasurements_CellClick);
+			this.dataGridViewMeasurements.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewMeasurements_CellEndEdit);
 			this.dataGridViewMeasurements.CurrentCellDirtyStateChanged += new System.EventHandler(this.dataGridViewMeasurements_CurrentCellDirtyStateChanged);
 			this.dataGridViewMeasurements.SelectionChanged += new System.EventHandler(this.dataGridViewMeasurements_SelectionChanged);
 			// 

@@ -434,6 +434,13 @@ namespace LoadModelTool.GUI
 			}
 		}
 		
+		void dataGridViewMeasurements_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+		{
+			// The designer's selection mode, switched to cell select for a combo edit, is restored,
+			// so row headers select rows for Include, Exclude and Delete again.
+			dataGridViewMeasurements.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
+		}
+		
 		void dataGridViewMeasurements_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
 		{
 			// Try to sort based on the entire distance column.
