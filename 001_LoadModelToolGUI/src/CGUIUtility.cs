@@ -271,5 +271,22 @@ namespace LoadModelTool.GUI
             return eIcon;
         }
 
+        /// <summary>
+        /// Mono stores the shown text of a grid combo choice instead of its ValueMember value. If
+        /// it did so for the changed cell, the value chosen in the editing combo is put back in its
+        /// place (which raises CellValueChanged again) and true is returned.
+        /// </summary>
+        public static bool restoreComboCellValue(DataGridView grid, DataGridViewCellEventArgs e)
+        {
+            DataGridViewComboBoxEditingControl comboBox = grid.EditingControl as DataGridViewComboBoxEditingControl;
+            if (e.RowIndex >= 0 && comboBox != null && comboBox.SelectedValue != null
+                && grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn
+                && grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value is string)
+            {
+                grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = comboBox.SelectedValue;
+                return true;
+            }
+            return false;
+        }
     }
 }

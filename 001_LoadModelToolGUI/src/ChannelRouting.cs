@@ -132,15 +132,10 @@ namespace LoadModelTool.GUI
 
         private void dataGridViewChannelRouting_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            // Mono stores the shown text of a combo choice instead of its ValueMember object, so
-            // the item chosen in the editing combo is put back in its place (this raises the
-            // event again with the object).
-            DataGridViewComboBoxEditingControl comboBox = dataGridViewChannelRouting.EditingControl as DataGridViewComboBoxEditingControl;
-            if (e.RowIndex >= 0 && comboBox != null && comboBox.SelectedItem != null
-                && dataGridViewChannelRouting.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn
-                && dataGridViewChannelRouting.Rows[e.RowIndex].Cells[e.ColumnIndex].Value is string)
+            // Mono may have stored the shown text of a combo choice; the chosen item is put back,
+            // which raises this event again with the item.
+            if (CGUIUtility.restoreComboCellValue(dataGridViewChannelRouting, e))
             {
-                dataGridViewChannelRouting.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = comboBox.SelectedItem;
                 return;
             }
 

@@ -391,15 +391,8 @@ namespace LoadModelTool.GUI
 
         private void dataGridViewChannelRouting_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            // Mono stores the shown text of a combo choice instead of its ValueMember value, so the
-            // value chosen in the editing combo is put back in its place.
-            DataGridViewComboBoxEditingControl comboBox = dataGridViewChannelRouting.EditingControl as DataGridViewComboBoxEditingControl;
-            if (e.RowIndex >= 0 && comboBox != null && comboBox.SelectedValue != null
-                && dataGridViewChannelRouting.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn
-                && dataGridViewChannelRouting.Rows[e.RowIndex].Cells[e.ColumnIndex].Value is string)
-            {
-                dataGridViewChannelRouting.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = comboBox.SelectedValue;
-            }
+            // Mono may have stored the shown text of a combo choice; the chosen value is put back.
+            CGUIUtility.restoreComboCellValue(dataGridViewChannelRouting, e);
             // Keeps the read-only voltage cell in step with the band chosen in the same row.
             // Header events (RowIndex -1) are ignored.
             if (e.RowIndex >= 0 && e.ColumnIndex == dataGridViewChannelRouting.Columns["Band"].Index)
