@@ -91,6 +91,11 @@ namespace LoadModelTool
                 }
             }
 
+            // With no measurement flagged there is no profile to measure against, so no
+            // measurement has a distance.
+            if (ilMeasurement.Count == 0)
+                return ilImpedanceMeasurement.Select(impedanceMeasurement => double.NaN).ToList();
+
             bandfeature = this.calculateBandFeature(ilMeasurement);
             bandReferenceCurve = CStatisticCalculation.calculateMeanSamples(ilModelSamples);
             bandRollOff = this.calculateRollOffAttributes(bandReferenceCurve);
@@ -413,8 +418,12 @@ namespace LoadModelTool
 
             for (int i = Convert.ToInt32(rollOffAttribute.featureStart); i<=Convert.ToInt32(rollOffAttribute.featureStop); i++)
             {
-                fMahalanobis += (bandMean[i] - measurementMean[i]) * (bandMean[i] - measurementMean[i]) * bandVariance[i];
-                fMahalanobis += (bandMean[i + iHalfCount] - measurementMean[i + iHalfCount]) * (bandMean[i + iHalfCount] - measurementMean[i + iHalfCount]) * bandVariance[i + iHalfCount];
+                // A feature that the measurement matches exactly adds nothing, also where the band
+                // has no spread and so an infinite or undefined weight.
+                if (bandMean[i] != measurementMean[i])
+                    fMahalanobis += (bandMean[i] - measurementMean[i]) * (bandMean[i] - measurementMean[i]) * bandVariance[i];
+                if (bandMean[i + iHalfCount] != measurementMean[i + iHalfCount])
+                    fMahalanobis += (bandMean[i + iHalfCount] - measurementMean[i + iHalfCount]) * (bandMean[i + iHalfCount] - measurementMean[i + iHalfCount]) * bandVariance[i + iHalfCount];
             }
 
             return Math.Sqrt(fMahalanobis);

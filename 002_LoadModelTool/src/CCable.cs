@@ -258,14 +258,18 @@ namespace LoadModelTool {
         */
         protected eCABLE_MATERIAL getMaterial(double fResistivity) {
             // Determine which material
+            eCABLE_MATERIAL eMaterial = eCABLE_MATERIAL.E_CUSTOM;
+            double fNearestDelta = CCable.C_fMATERIAL_DELTA;
             foreach (KeyValuePair<eCABLE_MATERIAL, double> kv in cableMaterialMap()) {
                 // The comparison is open on both sides. A value exactly ±1e-9 from an entry does
-                // not match it.
-                if (fResistivity > kv.Value - CCable.C_fMATERIAL_DELTA && fResistivity < kv.Value + CCable.C_fMATERIAL_DELTA) {
-                    return kv.Key;
+                // not match it. The windows of ordinary and tinned copper overlap, so the nearest
+                // material wins.
+                if (Math.Abs(fResistivity - kv.Value) < fNearestDelta) {
+                    eMaterial = kv.Key;
+                    fNearestDelta = Math.Abs(fResistivity - kv.Value);
                 }
             }
-            return eCABLE_MATERIAL.E_CUSTOM;
+            return eMaterial;
         }
 
         /**

@@ -110,9 +110,11 @@ namespace LoadModelTool {
 		}
 
 		protected virtual void calculateRealAndImaginary() {
-            if (m_fPhase == Double.NaN) {
+            // A NaN phase stands for 0 + 0i (see calculateMagnitudeAndPhase).
+            if (Double.IsNaN(m_fPhase)) {
                 m_fImaginary = 0.0;
                 m_fReal = 0.0;
+                return;
 			}
             m_fReal = Math.Cos(m_fPhase) * m_fMagnitude;
             m_fImaginary = Math.Sin(m_fPhase) * m_fMagnitude;

@@ -15,8 +15,8 @@ namespace LoadModelTool {
 
         #region constructors
         /// <summary>
-        /// Stores the band and cable references as given. The snapshot later dereferences both, so
-        /// they must not be null.
+        /// Stores the band and cable references as given. The snapshot later dereferences the band,
+        /// so it must not be null; the cable may be.
         /// </summary>
         public CConnection(CBand band, CCable cable, ushort unChannel) {
             m_band = band;
@@ -58,10 +58,12 @@ namespace LoadModelTool {
          */
         public void getSnapshotForDetectionOfChanges(System.IO.Stream stream) {
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            // The band snapshot already includes the band's own cable. The connection's cable is
-            // written after it, so both take part in change detection.
+            // The band snapshot already includes the band's own cable. The connection's cable, if
+            // any, is written after it, so both take part in change detection.
             m_band.getSnapshotForDetectionOfChanges(stream);
-            m_cable.getSnapshotForDetectionOfChanges(stream);
+            if (m_cable != null) {
+                m_cable.getSnapshotForDetectionOfChanges(stream);
+            }
             bf.Serialize(stream, m_unChannel);
         }
 

@@ -42,7 +42,7 @@ namespace LoadModelTool
     public virtual CComplex[] samples
     {
       // Returns the normalized samples, not the raw ones set through the setter, and null until
-      // samples were set.
+      // samples or a group size were set.
       get { return m_arNormalizedSample; }
       set
       {
@@ -156,9 +156,10 @@ namespace LoadModelTool
       set
       {
         m_unSpeakersInParallel = value;
-        // Rebuilds normalized samples so they follow the new group size; the feature is not
-        // recomputed here.
+        // Rebuilds normalized samples so they follow the new group size, and the feature that
+        // is derived from them.
         calculateNormalizedSamples();
+        calculateSamplesFeature();
       }
     }
     /// <summary>
@@ -336,21 +337,24 @@ namespace LoadModelTool
 
     private void calculateNormalizedSamples()
     {
-      // With no samples the previous normalized array is kept, null for a new object.
-      if (m_lSample.Count > 0)
+      // With no samples the normalized array is empty as well.
+      m_arNormalizedSample = new CComplex[m_lSample.Count];
+      for (int i = 0; i < m_lSample.Count; i++)
       {
-        m_arNormalizedSample = new CComplex[m_lSample.Count];
-        for (int i = 0; i < m_lSample.Count; i++)
-        {
-          CComplex normalizedSample =
-              new CComplex(m_unSpeakersInParallel * m_lSample[i].magnitude, m_lSample[i].phase, eCOMPLEX_TYPE.E_MAGNITUDE_PHASE);
-          m_arNormalizedSample[i] = normalizedSample;
-        }
+        CComplex normalizedSample =
+            new CComplex(m_unSpeakersInParallel * m_lSample[i].magnitude, m_lSample[i].phase, eCOMPLEX_TYPE.E_MAGNITUDE_PHASE);
+        m_arNormalizedSample[i] = normalizedSample;
       }
     }
 
     private void calculateSamplesFeature()
     {
+      // Without samples there is nothing to derive a feature from.
+      if (samples.Length == 0)
+      {
+        m_samplesFeature = null;
+        return;
+      }
       double[] arMagnitudes = new double[samples.Length];
       for (int i = 0; i < samples.Length; i++)
       {

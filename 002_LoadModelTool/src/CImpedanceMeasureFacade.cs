@@ -57,40 +57,41 @@ namespace LoadModelTool
 
                 //Read memory
                 CMemoryBuffer memoryBuffer = readLoadMonitorMemory();
-                
-                //save to config
-                CLogicFacade.instance.measureFacade.enableChannels(true);
-                // These configuration writes run after readLoadMonitorMemory, so the saved
-                // snapshot holds the values from before the measurement and the inner finally can
-                // put them back.
-                CLogicFacade.instance.measureFacade.setRCableAndOutputVoltage();
 
-                //Start measurement             
-                startImpedanceMeasurement();
-
-                CImpedanceMeasurementData impedanceMeasurementData = null;
-                // SortedList keeps the results ordered by channel index. Add throws on a duplicate
-                // key, but each channel index is visited only once.
-                IDictionary<ushort, CImpedanceMeasurementData> impedanceMeasurementDatas = new SortedList<ushort, CImpedanceMeasurementData>();
-                IMeasure iMeasure = null;
-
-                for(ushort i=0; i<CLogicFacade.instance.currentAmplifier.channelCount; i++)
-                {
-                    // This filter must match the one in readLoadMonitorMemory and
-                    // writeLoadMonitorMemory, otherwise a measured channel would have no saved
-                    // memory map to restore.
-                    if(CLogicFacade.instance.model.connector.isChannelConnected(i) && CLogicFacade.instance.model.connector.getBand(i).doMeasure)
-                    {
-                        iMeasure = CLogicFacade.instance.currentAmplifier.getChannelAt(i).measure;
-                        impedanceMeasurementData = readImpedanceData(iMeasure, CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses);
-                        impedanceMeasurementDatas.Add(i, impedanceMeasurementData);
-                    }
-                }
-
-                // The inner finally restores the saved memory even when reading, the Rdc0 step or
-                // storing the samples throws. The restore runs before the port is closed.
+                // The inner finally puts the saved memory back whatever step throws after it was
+                // read: the configuration, the start, reading, the Rdc0 step or storing the
+                // samples. The restore runs before the port is closed.
                 try
                 {
+                    //save to config
+                    CLogicFacade.instance.measureFacade.enableChannels(true);
+                    // These configuration writes run after readLoadMonitorMemory, so the saved
+                    // snapshot holds the values from before the measurement and the inner finally can
+                    // put them back.
+                    CLogicFacade.instance.measureFacade.setRCableAndOutputVoltage();
+
+                    //Start measurement             
+                    startImpedanceMeasurement();
+
+                    CImpedanceMeasurementData impedanceMeasurementData = null;
+                    // SortedList keeps the results ordered by channel index. Add throws on a duplicate
+                    // key, but each channel index is visited only once.
+                    IDictionary<ushort, CImpedanceMeasurementData> impedanceMeasurementDatas = new SortedList<ushort, CImpedanceMeasurementData>();
+                    IMeasure iMeasure = null;
+
+                    for(ushort i=0; i<CLogicFacade.instance.currentAmplifier.channelCount; i++)
+                    {
+                        // This filter must match the one in readLoadMonitorMemory and
+                        // writeLoadMonitorMemory, otherwise a measured channel would have no saved
+                        // memory map to restore.
+                        if(CLogicFacade.instance.model.connector.isChannelConnected(i) && CLogicFacade.instance.model.connector.getBand(i).doMeasure)
+                        {
+                            iMeasure = CLogicFacade.instance.currentAmplifier.getChannelAt(i).measure;
+                            impedanceMeasurementData = readImpedanceData(iMeasure, CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses);
+                            impedanceMeasurementDatas.Add(i, impedanceMeasurementData);
+                        }
+                    }
+
                     if (impedanceMeasurementDatas.Count > 0)
                     {
                         // Channels are disabled before the optional Rdc0 measurement and the

@@ -59,71 +59,77 @@ namespace LoadModelTool
 
 		/// <summary>
 		/// Opens port and device, then reads three version registers and throws on the first
-		/// mismatch. The device and port stay open when it throws.
+		/// mismatch. The device and port are closed again either way.
 		/// </summary>
 		public void checkP20SoftwareVersion()
 		{
 			ePORT ePort;
 			CDeviceNode deviceNode = null;
 			CLogicFacade.instance.applicationSettings.getPortDevice(out ePort, out deviceNode);
-			CP20Com.openPort(ePort);
-			CP20Com.openDevice(deviceNode);
-
-			// DeviceInfoFormat read
-			CCmdParamRead p20Cmd = new CCmdParamRead();
-			p20Cmd.startAddress = CLogicFacade.instance.currentAmplifier.addressModelFormat;
-			p20Cmd.parameterCount = 1;
-			CP20Com.doTransaction(p20Cmd);
-
-			// maximal version
-			uint unVersion = p20Cmd.response.parameterListInt[ 0 ];
-			// The device info format must match exactly, while the software id only needs to
-			// appear in the supported list.
-			if ( unVersion != CUtilityFacade.instance.constantsFacade.version.deviceInfoFormat )
+			try
 			{
-				throw new CP20SoftwareVersionException( eVERSION_TYPE.E_DEVICE_INFO_FORMAT,
-					unVersion,
-					CUtilityFacade.instance.constantsFacade.version.deviceInfoFormat,
-					CUtilityFacade.instance.constantsFacade.version.SWFID[ 0 ],
-					CUtilityFacade.instance.constantsFacade.version.loadMonitorModelFormat);
-			}
+				CP20Com.openPort(ePort);
+				CP20Com.openDevice(deviceNode);
 
-			// SWFID
-			p20Cmd.startAddress = CLogicFacade.instance.currentAmplifier.addressSoftwareId;
-			p20Cmd.parameterCount = 1;
-			CP20Com.doTransaction( p20Cmd );
+				// DeviceInfoFormat read
+				CCmdParamRead p20Cmd = new CCmdParamRead();
+				p20Cmd.startAddress = CLogicFacade.instance.currentAmplifier.addressModelFormat;
+				p20Cmd.parameterCount = 1;
+				CP20Com.doTransaction(p20Cmd);
+
+				// maximal version
+				uint unVersion = p20Cmd.response.parameterListInt[ 0 ];
+				// The device info format must match exactly, while the software id only needs to
+				// appear in the supported list.
+				if ( unVersion != CUtilityFacade.instance.constantsFacade.version.deviceInfoFormat )
+				{
+					throw new CP20SoftwareVersionException( eVERSION_TYPE.E_DEVICE_INFO_FORMAT,
+						unVersion,
+						CUtilityFacade.instance.constantsFacade.version.deviceInfoFormat,
+						CUtilityFacade.instance.constantsFacade.version.SWFID[ 0 ],
+						CUtilityFacade.instance.constantsFacade.version.loadMonitorModelFormat);
+				}
+
+				// SWFID
+				p20Cmd.startAddress = CLogicFacade.instance.currentAmplifier.addressSoftwareId;
+				p20Cmd.parameterCount = 1;
+				CP20Com.doTransaction( p20Cmd );
 			
-			uint unSWFID = p20Cmd.response.parameterListInt[ 0 ];
-			if ( !CUtilityFacade.instance.constantsFacade.version.SWFID.Contains( unSWFID ) )
-			{
-				throw new CP20SoftwareVersionException( eVERSION_TYPE.E_SWFID,
-					unSWFID,
-					CUtilityFacade.instance.constantsFacade.version.deviceInfoFormat,
-					CUtilityFacade.instance.constantsFacade.version.SWFID[ 0 ],
-					CUtilityFacade.instance.constantsFacade.version.loadMonitorModelFormat);
-			}
+				uint unSWFID = p20Cmd.response.parameterListInt[ 0 ];
+				if ( !CUtilityFacade.instance.constantsFacade.version.SWFID.Contains( unSWFID ) )
+				{
+					throw new CP20SoftwareVersionException( eVERSION_TYPE.E_SWFID,
+						unSWFID,
+						CUtilityFacade.instance.constantsFacade.version.deviceInfoFormat,
+						CUtilityFacade.instance.constantsFacade.version.SWFID[ 0 ],
+						CUtilityFacade.instance.constantsFacade.version.loadMonitorModelFormat);
+				}
 
-			// LoadMonitorModelFormat
-			p20Cmd.startAddress = CLogicFacade.instance.currentAmplifier.addressLoadMonitorModelFormat;
-			p20Cmd.parameterCount = 1;
-			CP20Com.doTransaction( p20Cmd );
+				// LoadMonitorModelFormat
+				p20Cmd.startAddress = CLogicFacade.instance.currentAmplifier.addressLoadMonitorModelFormat;
+				p20Cmd.parameterCount = 1;
+				CP20Com.doTransaction( p20Cmd );
 
-			uint unLoadMonitorModelFormat = p20Cmd.response.parameterListInt[ 0 ];
-			if ( unLoadMonitorModelFormat != CUtilityFacade.instance.constantsFacade.version.loadMonitorModelFormat )
-			{
-				throw new CP20SoftwareVersionException( eVERSION_TYPE.E_LOAD_MONITOR_MODEL_FORMAT,
-					unLoadMonitorModelFormat,
-					CUtilityFacade.instance.constantsFacade.version.deviceInfoFormat,
-					CUtilityFacade.instance.constantsFacade.version.SWFID[ 0 ],
-					CUtilityFacade.instance.constantsFacade.version.loadMonitorModelFormat);
+				uint unLoadMonitorModelFormat = p20Cmd.response.parameterListInt[ 0 ];
+				if ( unLoadMonitorModelFormat != CUtilityFacade.instance.constantsFacade.version.loadMonitorModelFormat )
+				{
+					throw new CP20SoftwareVersionException( eVERSION_TYPE.E_LOAD_MONITOR_MODEL_FORMAT,
+						unLoadMonitorModelFormat,
+						CUtilityFacade.instance.constantsFacade.version.deviceInfoFormat,
+						CUtilityFacade.instance.constantsFacade.version.SWFID[ 0 ],
+						CUtilityFacade.instance.constantsFacade.version.loadMonitorModelFormat);
+				}
 			}
-			CP20Com.closeDevice();
-			CP20Com.closePort();
+			finally
+			{
+				CP20Com.closeDevice();
+				CP20Com.closePort();
+			}
 		}
 		
 		/// <summary>
-		/// Writes to one reused command object, so the integer list keeps the enable value added in
-		/// earlier passes; only the voltage write clears it first.
+		/// Writes to one reused command object, so each write clears both lists before it adds
+		/// its value.
 		/// </summary>
 		public void enableAllChannels()
 		{
@@ -137,6 +143,7 @@ namespace LoadModelTool
 				channel = CLogicFacade.instance.currentAmplifier.getChannelAt(nChannel);
 				
 				cmdParamWrite.startAddress = channel.loadMonitor.addressLoadMonitorFunction;
+				cmdParamWrite.parameterListFloat.Clear();
 				cmdParamWrite.parameterListInt.Add(channel.loadMonitor.valueLoadMonitorFunctionEnable);
 				CP20Com.doTransaction(cmdParamWrite);
 				
@@ -194,14 +201,9 @@ namespace LoadModelTool
 		public void enableChannels( bool bSequencedMeasurement )
 		{
 			// Sequenzierte Messung an allen angeschlossenen Kanälen
-			SortedList<int, CBand> contactedChannels = new SortedList<int, CBand>();
-			foreach( CBand band in CLogicFacade.instance.model.bands )
-			{
-				// Keying on the negated high frequency sorts the bands from highest to lowest, so
-				// the highest band gets rank 1. Bands with equal high frequency overwrite each
-				// other.
-				contactedChannels[ -band.highFrequency ] = band;
-			}
+			// Sorted from the highest high frequency down, so the highest band gets rank 1. Bands
+			// with an equal high frequency keep their model order, each with a rank of its own.
+			List<CBand> contactedChannels = CLogicFacade.instance.model.bands.OrderByDescending( sortedBand => sortedBand.highFrequency ).ToList();
 
 			for( int nChannel = 0;
 				nChannel < CLogicFacade.instance.currentAmplifier.channelCount;
@@ -227,7 +229,7 @@ namespace LoadModelTool
 				    {
                         // Rank is the band's position in that order plus one, e.g. three bands at
                         // 20000, 5000 and 500 Hz get 1, 2 and 3.
-                        cmdParamWrite.parameterListInt.Add( Convert.ToUInt32(contactedChannels.IndexOfValue( band ) + 1));
+                        cmdParamWrite.parameterListInt.Add( Convert.ToUInt32(contactedChannels.IndexOf( band ) + 1));
 				    }
 				    else
 				    {

@@ -217,6 +217,8 @@ namespace LoadModelTool
       // Validates all channels first, so either no measurement is added or the lengths of all
       // measured bands fit.
       checkImpedanceSample(iMeasurements);
+      // Converted before any band is changed, so a temperature below zero adds nothing.
+      uint unAmbientTemperature = Convert.ToUInt32(nAmbientTemperature);
       IList<CImpedanceMeasure> newMeasurements = new List<CImpedanceMeasure>();
       CBand currentBand;
       bool bAnyNewMeasurement = false;
@@ -236,9 +238,7 @@ namespace LoadModelTool
             // Group size must be set before samples so the normalized samples are built with it.
             csNewImpedanceMeasure.samples = iMeasurements[unChannelCount].impedanceSample;
             csNewImpedanceMeasure.rdc0 = iMeasurements[unChannelCount].rdc0;
-            // A negative temperature makes Convert.ToUInt32 throw an OverflowException after
-            // earlier bands were already updated.
-            csNewImpedanceMeasure.ambientTemperature = Convert.ToUInt32(nAmbientTemperature);
+            csNewImpedanceMeasure.ambientTemperature = unAmbientTemperature;
             csNewImpedanceMeasure.date = DateTime.Now;
             csNewImpedanceMeasure.user = strUser;
             csNewImpedanceMeasure.serialNumber = strSerialNumber;

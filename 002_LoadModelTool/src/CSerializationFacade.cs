@@ -57,13 +57,15 @@ namespace LoadModelTool
 
             //-----------------------------------
             // serialize the model object to xml
-            FileStream fs = new FileStream(strFilename, FileMode.Create, FileAccess.Write, FileShare.None);
-            StreamWriter swPreset = new StreamWriter(fs, Encoding.GetEncoding("iso-8859-1"));
+            using (FileStream fs = new FileStream(strFilename, FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                StreamWriter swPreset = new StreamWriter(fs, Encoding.GetEncoding("iso-8859-1"));
 
-            swPreset.Write(serializeModelToXML(theModel, strFilename));
-            swPreset.Flush();
-            swPreset.Close();
-            fs.Close();
+                swPreset.Write(serializeModelToXML(theModel, strFilename));
+                swPreset.Flush();
+                swPreset.Close();
+                fs.Close();
+            }
         }
 
 
@@ -188,6 +190,9 @@ namespace LoadModelTool
                 using (FileStream fileOpened = new FileStream(strFilename, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     BinaryFormatter binformatModel = new BinaryFormatter();
+                    // The checksum can be recomputed by anyone, so only the binder keeps a file
+                    // from someone else to the types of a model.
+                    binformatModel.Binder = new CModelSerializationBinder();
 
                     byte[] arbReadHash = null;
 
@@ -435,23 +440,28 @@ namespace LoadModelTool
 
             CLogicFacade.instance.applicationSettings.getPortDevice(out ePort, out deviceNode);
 
-            CP20Com.openPort(ePort);
-            CP20Com.openDevice(deviceNode);
-
-            CBand band = null;
-            calculatePresetAndRollOffAttributes(CLogicFacade.instance.model);
-
-            for (ushort unChannel = 0; unChannel < CLogicFacade.instance.currentAmplifier.channelCount; unChannel++) // send only the connected channels with their attached bands
+            try
             {
-                if (CLogicFacade.instance.model.connector.isChannelConnected(unChannel))
+                CP20Com.openPort(ePort);
+                CP20Com.openDevice(deviceNode);
+
+                CBand band = null;
+                calculatePresetAndRollOffAttributes(CLogicFacade.instance.model);
+
+                for (ushort unChannel = 0; unChannel < CLogicFacade.instance.currentAmplifier.channelCount; unChannel++) // send only the connected channels with their attached bands
                 {
-                    band = CLogicFacade.instance.model.connector.getBand(unChannel);
-                    sendPresetBandToAmplifier(band, unChannel, band.highestLimitOfRecognition, band.lowestLimitOfUnrecognition);
+                    if (CLogicFacade.instance.model.connector.isChannelConnected(unChannel))
+                    {
+                        band = CLogicFacade.instance.model.connector.getBand(unChannel);
+                        sendPresetBandToAmplifier(band, unChannel, band.highestLimitOfRecognition, band.lowestLimitOfUnrecognition);
+                    }
                 }
             }
-
-            CP20Com.closeDevice();
-            CP20Com.closePort();
+            finally
+            {
+                CP20Com.closeDevice();
+                CP20Com.closePort();
+            }
         }
 
 
@@ -461,7 +471,8 @@ namespace LoadModelTool
             //----------------------------------------
             // drop the first two lines and the last line of the model xml string
             string[] arrModelXmlWithoutBrRn = strModelXml.Split(new string[] { "\r\n" }, StringSplitOptions.None);
-            string strModelXmlWithoutBrRn = String.Join("\r\n", arrModelXmlWithoutBrRn, 2, arrModelXmlWithoutBrRn.Length - 3);
+            // A file of fewer than three lines has nothing between them: it is not a model file.
+            string strModelXmlWithoutBrRn = (3 <= arrModelXmlWithoutBrRn.Length) ? String.Join("\r\n", arrModelXmlWithoutBrRn, 2, arrModelXmlWithoutBrRn.Length - 3) : String.Empty;
             Byte[] arbModelXml = Encoding.GetEncoding("iso-8859-1").GetBytes(strModelXmlWithoutBrRn);
 
 
@@ -479,11 +490,13 @@ namespace LoadModelTool
         //**************************************************
         public virtual CApplicationSettings loadApplicationSettings(string filename)
         {
-            FileStream fileApplicationSettings = new FileStream(Application.LocalUserAppDataPath + @"\" + filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-            BinaryFormatter binAppSer = new BinaryFormatter();
-            CApplicationSettings appSettings = (CApplicationSettings)binAppSer.Deserialize(fileApplicationSettings);
-            fileApplicationSettings.Close();
-            return appSettings;
+            using (FileStream fileApplicationSettings = new FileStream(Application.LocalUserAppDataPath + @"\" + filename, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                BinaryFormatter binAppSer = new BinaryFormatter();
+                CApplicationSettings appSettings = (CApplicationSettings)binAppSer.Deserialize(fileApplicationSettings);
+                fileApplicationSettings.Close();
+                return appSettings;
+            }
         }
 
 
@@ -618,7 +631,7 @@ namespace LoadModelTool
 
             memstreamModelSerialized.Close();
 
-            return Convert.ToBase64String(memstreamModelSerialized.GetBuffer(), Base64FormattingOptions.InsertLineBreaks);
+            return Convert.ToBase64String(memstreamModelSerialized.ToArray(), Base64FormattingOptions.InsertLineBreaks);
         }
 
 
@@ -627,6 +640,7 @@ namespace LoadModelTool
         {
             MemoryStream fsModel = new MemoryStream(Convert.FromBase64String(strCModelSerialized));
             BinaryFormatter binaryFormatModel = new BinaryFormatter();
+            binaryFormatModel.Binder = new CModelSerializationBinder();
 
             fsModel.Position = 0;
             CModel objectModel = (CModel)binaryFormatModel.Deserialize(fsModel);

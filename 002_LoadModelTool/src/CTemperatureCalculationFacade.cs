@@ -113,6 +113,11 @@ namespace LoadModelTool {
             CTemperatureCalculationState state = null;
             IDictionary<string, string> tmpdic = new Dictionary<string, string>();
 
+            // A band without values in this batch has nothing new for the slope step.
+            foreach (CTemperatureCalculationState bandState in m_measureState.Values) {
+                bandState.firstIndexOfLastSample = bandState.filteredMeasure.Count;
+            }
+
             for (int a = 0; a < measurelist.Count; a++) {
                 // A band name missing from m_measureState keeps the state of the previous entry.
                 // startMeasurement must therefore have seen every band that can appear here.

@@ -29,9 +29,13 @@ namespace LoadModelTool {
         /// <summary>
         /// Outside debug mode the order is fixed: the version check, port and device open, Rdc0
         /// read per band, then gain and frequency before the temperature operation starts. The port
-        /// is closed again because the measuring thread opens it itself.
+        /// is closed again because the measuring thread opens it itself. A call while a run is
+        /// active does nothing.
         /// </summary>
         public virtual void startMeasurement() {
+            if (measurementState != eTEMPERATURE_MEASUREMENT_STATE.E_IDLE) {
+                return;
+            }
             if (!m_bDEBUG) {
                 CLogicFacade.instance.measureFacade.checkP20SoftwareVersion();
             }
@@ -40,41 +44,43 @@ namespace LoadModelTool {
                 CDeviceNode node = null;
                 CLogicFacade.instance.applicationSettings.getPortDevice(out port, out node);
 
-                CP20Com.openPort(port);
-                CP20Com.openDevice(node);
+                try {
+                    CP20Com.openPort(port);
+                    CP20Com.openDevice(node);
 
-                CLogicFacade.instance.measureFacade.enableChannels(false);
-                CLogicFacade.instance.measureFacade.startMeasurement(eMEASUREMENT_OPERATION.E_RDC0);
-                List<CBand> measuredBands = new List<CBand>();
-                for (ushort a = 0; a < CLogicFacade.instance.currentAmplifier.channelCount; a++) {
-                    if (CLogicFacade.instance.model.connector.isChannelConnected(a)) {
-                        CBand band = CLogicFacade.instance.model.connector.getBand(a);
-                        // A band served by several channels gets Rdc0 read from its first
-                        // connected channel only. Its stored samples are cleared, so the next
-                        // sample becomes the resistance reference.
-                        if (!measuredBands.Contains(band)) {
-                            if (band.doMeasure) {
-                                if (m_bDEBUG) {
-                                    band.selectedTemperatureMeasurement.resistance0 = 0;
-                                } else {
-                                    band.selectedTemperatureMeasurement.resistance0 = CLogicFacade.instance.measureFacade.readRdc0(a);
+                    CLogicFacade.instance.measureFacade.enableChannels(false);
+                    CLogicFacade.instance.measureFacade.startMeasurement(eMEASUREMENT_OPERATION.E_RDC0);
+                    List<CBand> measuredBands = new List<CBand>();
+                    for (ushort a = 0; a < CLogicFacade.instance.currentAmplifier.channelCount; a++) {
+                        if (CLogicFacade.instance.model.connector.isChannelConnected(a)) {
+                            CBand band = CLogicFacade.instance.model.connector.getBand(a);
+                            // A band served by several channels gets Rdc0 read from its first
+                            // connected channel only. Its stored samples are cleared, so the next
+                            // sample becomes the resistance reference.
+                            if (!measuredBands.Contains(band)) {
+                                if (band.doMeasure) {
+                                    if (m_bDEBUG) {
+                                        band.selectedTemperatureMeasurement.resistance0 = 0;
+                                    } else {
+                                        band.selectedTemperatureMeasurement.resistance0 = CLogicFacade.instance.measureFacade.readRdc0(a);
+                                    }
+
+                                    band.selectedTemperatureMeasurement.sample.Clear();
                                 }
 
-                                band.selectedTemperatureMeasurement.sample.Clear();
+                                measuredBands.Add(band);
                             }
-
-                            measuredBands.Add(band);
                         }
                     }
+
+                    // Fixed pause of 5 seconds between the Rdc0 phase and the temperature operation.
+                    Thread.Sleep(5000);
+
+                    startTemperatureMeasurement();
+                } finally {
+                    CP20Com.closeDevice();
+                    CP20Com.closePort();
                 }
-
-                // Fixed pause of 5 seconds between the Rdc0 phase and the temperature operation.
-                Thread.Sleep(5000);
-
-                startTemperatureMeasurement();
-
-                CP20Com.closeDevice();
-                CP20Com.closePort();
             }
             try {
                 Monitor.Enter(m_threadLock);

@@ -204,10 +204,12 @@ namespace LoadModelTool {
             } catch (Exception x) {
                 m_exception = x;
                 m_nMeasurementProgress = -2;
+            } finally {
+                // In a finally, because a ThreadAbortException is raised again at the end of the
+                // catch.
+                CLogicFacade.instance.measureFacade.temperatureMeasureFacade.measurementFinnished();
+                m_bRunning = false;
             }
-
-            CLogicFacade.instance.measureFacade.temperatureMeasureFacade.measurementFinnished();
-            m_bRunning = false;
         }
 
         protected CTemperatureSample[] readMeasurementFromAmplifier() {

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Security.Cryptography;
 using System.Threading;
 using Xunit;
 
@@ -24,6 +27,11 @@ namespace LoadModelTool.Tests
             Assert.Same(model.cables[0], model.connector.getCable(0));
             Assert.False(model.connector.isChannelConnected(2));
             Assert.True(model.bands[0].voltageOut > 0);
+
+            // A band may be connected without a cable; the change detection still takes it in.
+            string strHash = model.getSnapshotForDetectionOfChangesHash();
+            model.connector.connect(2, null, model.bands[0]);
+            Assert.NotEqual(strHash, model.getSnapshotForDetectionOfChangesHash());
         }
 
         [Fact]
@@ -47,6 +55,25 @@ namespace LoadModelTool.Tests
             File.WriteAllBytes(strFile, arFile);
             CSerializationException ex = Assert.Throws<CSerializationException>(() => serialization.loadModelFromFile(strFile));
             Assert.Equal(eSERIALIZATION_ERROR.E_CHECKSUM_ERROR, ex.errorCode);
+
+            // Laid out like a model file, with a checksum that fits, but holding another type.
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream content = new MemoryStream();
+            formatter.Serialize(content, new CModelFileHeader(2));
+            using (DeflateStream deflate = new DeflateStream(content, CompressionMode.Compress, true))
+            {
+                formatter.Serialize(deflate, new System.Collections.ArrayList { "no model" });
+            }
+            content.Position = 0;
+            byte[] arHash = MD5.Create().ComputeHash(content);
+            using (FileStream file = new FileStream(strFile, FileMode.Create))
+            {
+                formatter.Serialize(file, "LoadEd Speaker Model");
+                formatter.Serialize(file, arHash);
+                content.WriteTo(file);
+            }
+            ex = Assert.Throws<CSerializationException>(() => serialization.loadModelFromFile(strFile));
+            Assert.Equal(eSERIALIZATION_ERROR.E_CORRUPT_DATA, ex.errorCode);
             File.Delete(strFile);
         }
 
@@ -69,6 +96,16 @@ namespace LoadModelTool.Tests
             }
             Assert.InRange(model.bands[0].impedanceMeasurements[0].rdc0, 5.5, 5.7);
             Assert.Equal(148, model.bands[0].meanImpedanceMeasurement.Length);
+
+            // A measurement that fails after the load-monitor memory was read puts it back: here
+            // a channel routed without a cable.
+            uint unCableResistance = 262144 + 3;
+            TestModel.writeWord(unCableResistance, BitConverter.ToUInt32(BitConverter.GetBytes(0.25f), 0));
+            model.connector.connect(1, null, model.bands[1]);
+            Assert.ThrowsAny<Exception>(() => TestModel.measure(1));
+            float fCableResistance;
+            TestModel.readWord(unCableResistance, out fCableResistance);
+            Assert.Equal(0.25f, fCableResistance);
         }
 
         [Fact]
@@ -142,6 +179,10 @@ namespace LoadModelTool.Tests
             CTemperatureMeasureFacade temperature = CLogicFacade.instance.measureFacade.temperatureMeasureFacade;
 
             temperature.startMeasurement();
+            // A second start while the run is active leaves it alone.
+            model.bands[0].selectedTemperatureMeasurement.sample.Add(new CBandTemperatureSample(1, 20, 5.6, 1, 0.2));
+            temperature.startMeasurement();
+            Assert.Single(model.bands[0].selectedTemperatureMeasurement.sample);
             List<CTemperatureSample[]> samples = new List<CTemperatureSample[]>();
             DateTime end = DateTime.Now.AddSeconds(3);
             while (DateTime.Now < end)
@@ -161,6 +202,37 @@ namespace LoadModelTool.Tests
             Assert.True(last.counter > first.counter);
             Assert.True(last.resistance > first.resistance);
             Assert.Equal(eTEMPERATURE_MEASUREMENT_STATE.E_ABORT, temperature.measurementState);
+        }
+
+        [Fact]
+        public void TemperatureRunEndsWhenItsThreadIsTerminated()
+        {
+            CTemperatureMeasureFacade running = CLogicFacade.instance.measureFacade.temperatureMeasureFacade;
+            CTemperatureMeasureFacade temperature = new CTemperatureMeasureFacade(true, 100000);
+            CLogicFacade.instance.measureFacade.temperatureMeasureFacade = temperature;
+            try
+            {
+                temperature.startMeasurement();
+                DateTime end = DateTime.Now.AddSeconds(3);
+                while (!temperature.hasSample() && DateTime.Now < end)
+                {
+                    Thread.Sleep(20);
+                }
+
+                temperature.termianteThread();
+                end = DateTime.Now.AddSeconds(3);
+                while (temperature.isThreadRunning() && DateTime.Now < end)
+                {
+                    Thread.Sleep(20);
+                }
+
+                Assert.False(temperature.isThreadRunning());
+                Assert.Equal(eTEMPERATURE_MEASUREMENT_STATE.E_IDLE, temperature.measurementState);
+            }
+            finally
+            {
+                CLogicFacade.instance.measureFacade.temperatureMeasureFacade = running;
+            }
         }
     }
 }

@@ -47,6 +47,67 @@ namespace LoadModelTool.Tests
             Assert.True(distances[3] > 10 * Math.Max(distances[0], Math.Max(distances[1], distances[2])));
             Assert.Contains(model.bands[0], CLogicFacade.instance.measureFacade.impedanceMeasure.isMeasurementBad(
                 new List<CImpedanceMeasure> { measurements[3] }));
+
+            // A single flagged measurement is the profile itself; with none flagged there is no
+            // profile and no distance.
+            distances = CLogicFacade.instance.bandVerificationFacade.calculateDistance(
+                measurements, new List<bool> { true, false, false, false });
+            Assert.Equal(0, distances[0]);
+            distances = CLogicFacade.instance.bandVerificationFacade.calculateDistance(
+                measurements, new List<bool> { false, false, false, false });
+            Assert.Equal(4, distances.Count);
+            Assert.All(distances, distance => Assert.True(double.IsNaN(distance)));
+        }
+
+        [Fact]
+        public void MeasuredChannelsAreRankedFromTheHighestBandDown()
+        {
+            CModel model = TestModel.create();
+            uint[] arRank = rankChannels();
+            Assert.Equal(new uint[] { 2, 1 }, arRank);
+
+            // Bands with an equal high frequency keep their model order.
+            model.bands[0].highFrequency = model.bands[1].highFrequency;
+            arRank = rankChannels();
+            Assert.Equal(new uint[] { 1, 2 }, arRank);
+        }
+
+        private static uint[] rankChannels()
+        {
+            CLogicFacade.instance.measureFacade.openCommunication();
+            try
+            {
+                CLogicFacade.instance.measureFacade.enableChannels(true);
+            }
+            finally
+            {
+                CLogicFacade.instance.measureFacade.closeCommunication();
+            }
+            float fUnused;
+            return new uint[] {
+                TestModel.readWord(CLogicFacade.instance.currentAmplifier.getChannelAt(0).loadMonitor.addressLoadMonitorFunction, out fUnused),
+                TestModel.readWord(CLogicFacade.instance.currentAmplifier.getChannelAt(1).loadMonitor.addressLoadMonitorFunction, out fUnused) };
+        }
+
+        [Fact]
+        public void ImpedanceSamplesMayBeEmptyAndZeroStaysZero()
+        {
+            CImpedanceMeasure measurement = new CImpedanceMeasure();
+            measurement.samples = new CComplex[0];
+            Assert.Empty(measurement.samples);
+
+            CModel model = TestModel.create();
+            TestModel.measure(1);
+            measurement = model.bands[0].impedanceMeasurements[0];
+            measurement.samples = new CComplex[0];
+            Assert.Empty(measurement.samples);
+
+            // 0 + 0i has no phase; from magnitude and phase it comes back as 0 + 0i.
+            CComplex zero = new CComplex(0, 0);
+            Assert.True(double.IsNaN(zero.phase));
+            zero = new CComplex(zero.magnitude, zero.phase, eCOMPLEX_TYPE.E_MAGNITUDE_PHASE);
+            Assert.Equal(0, zero.real);
+            Assert.Equal(0, zero.imaginary);
         }
 
         [Fact]
@@ -109,6 +170,10 @@ namespace LoadModelTool.Tests
             Assert.Throws<CCableException>(() => new CCable(0, 0, 1.72e-8, 1.0, 0.01));
             CCableException ex = Assert.Throws<CCableException>(() => new CCable(10, 2.5, 1.72e-8, 0, -1));
             Assert.Equal(eCABLE_EXCEPTION.E_CONTACT_RESISTANCE_ILLEGAL_VALUE, ex.errorCode);
+
+            // Tinned copper lies within the tolerance of ordinary copper, and is still told apart.
+            Assert.Equal(eCABLE_MATERIAL.E_TINNED_COPPER, new CCable(10, 2.5, eCABLE_MATERIAL.E_TINNED_COPPER, 0).material);
+            Assert.Equal(eCABLE_MATERIAL.E_ORDINARY_COPPER, new CCable(10, 2.5, eCABLE_MATERIAL.E_ORDINARY_COPPER, 0).material);
         }
 
         [Fact]
@@ -165,6 +230,15 @@ namespace LoadModelTool.Tests
             Assert.Equal(checksum.Groups[1].Value.ToLower(), serialization.calculateMd5(strPreset).ToLower());            File.WriteAllText(strFile, strPreset.Replace("<Copyright>", "<Copyright>x"), System.Text.Encoding.GetEncoding("iso-8859-1"));
             CSerializationException ex = Assert.Throws<CSerializationException>(() => serialization.loadModelFromFile(strFile));
             Assert.Equal(eSERIALIZATION_ERROR.E_CHECKSUM_ERROR, ex.errorCode);
+
+            // Model data of another type, under a checksum that fits, is refused as corrupt.
+            MemoryStream other = new MemoryStream();
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(other, new System.Collections.ArrayList { "no model" });
+            strPreset = strPreset.Replace("</Model>", "<ModelData><Data>" + Convert.ToBase64String(other.ToArray()) + "</Data></ModelData>\r\n</Model>");
+            strPreset = strPreset.Replace(checksum.Groups[1].Value, serialization.calculateMd5(strPreset));
+            File.WriteAllText(strFile, strPreset, System.Text.Encoding.GetEncoding("iso-8859-1"));
+            ex = Assert.Throws<CSerializationException>(() => serialization.loadModelFromFile(strFile));
+            Assert.Equal(eSERIALIZATION_ERROR.E_CORRUPT_DATA, ex.errorCode);
             File.Delete(strFile);
         }
 
@@ -226,6 +300,32 @@ namespace LoadModelTool.Tests
             formatter.Serialize(stream, value);
             stream.Position = 0;
             return (T)formatter.Deserialize(stream);
+        }
+
+        [Fact]
+        public void ConstantsFileThatCannotBeReadIsNotOverwritten()
+        {
+            string strFile = Path.Combine(System.Windows.Forms.Application.StartupPath, "constants.xml");
+            string strKept = File.Exists(strFile) ? File.ReadAllText(strFile) : null;
+            File.WriteAllText(strFile, "<CConstants>");
+            try
+            {
+                Utility.CConstantsFacade constants = new Utility.CConstantsFacade();
+                GC.SuppressFinalize(constants);
+                typeof(Utility.CConstantsFacade).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(constants, null);
+                Assert.Equal("<CConstants>", File.ReadAllText(strFile));
+            }
+            finally
+            {
+                if (strKept == null)
+                {
+                    File.Delete(strFile);
+                }
+                else
+                {
+                    File.WriteAllText(strFile, strKept);
+                }
+            }
         }
 
         [Fact]

@@ -334,6 +334,11 @@ namespace LoadModelTool.Utility
         private CDebugConstants                             m_debugConstants;
 
         private CConstants                                  m_constants;
+        /// <summary>
+        /// False when a settings file exists but could not be read, so that the defaults used
+        /// instead are not saved over the user's values.
+        /// </summary>
+        private bool                                        m_bSaveConstants = true;
         public CGeneral general
         {
             get
@@ -424,7 +429,8 @@ namespace LoadModelTool.Utility
 
         /// <summary>
         /// Settings are written back only when the finalizer runs, so a write happens only if the
-        /// garbage collector finalizes this object before the process ends.
+        /// garbage collector finalizes this object before the process ends, and not over a
+        /// settings file that could not be read.
         /// </summary>
         ~CConstantsFacade()
         {
@@ -449,11 +455,16 @@ namespace LoadModelTool.Utility
             catch (Exception)
             {
                 m_constants = new CConstants();
+                m_bSaveConstants = !File.Exists(Application.StartupPath + "\\" + C_CONSTANTS_FILE_NAME);
             }
         }
 
         private void saveConstants()
         {
+            if (!m_bSaveConstants)
+            {
+                return;
+            }
             try
             {
                 // FileMode.Create truncates any existing file, so the whole settings set,
