@@ -159,11 +159,12 @@ namespace Dundas.Charting.WinControl
                 area.AxisY2.addObjects(pane, pane.Y2Axis, CoordType.XChartFractionY2Scale);
             }
 
-            // On a logarithmic axis the X cursor position is log10 of the value.
+            // On a logarithmic axis the X cursor position is the logarithm of the value to the
+            // axis base.
             double position = area.CursorX.Position;
             if (!double.IsNaN(position))
             {
-                addLine(pane, CoordType.XScaleYChartFraction, area.AxisX.Logarithmic ? Math.Pow(10, position) : position, Color.Red, 1, ChartDashStyle.Solid).ZOrder = ZOrder.A_InFront;
+                addLine(pane, CoordType.XScaleYChartFraction, area.AxisX.Logarithmic ? Math.Pow(area.AxisX.LogarithmBase, position) : position, Color.Red, 1, ChartDashStyle.Solid).ZOrder = ZOrder.A_InFront;
             }
 
             if (!double.IsNaN(area.CursorY.Position))
@@ -220,7 +221,7 @@ namespace Dundas.Charting.WinControl
             m_plot.GraphPane.ReverseTransform(m_dragEnd, out x, out y);
             if (area.CursorX.UserEnabled)
             {
-                area.CursorX.Position = area.AxisX.Logarithmic ? Math.Log10(x) : x;
+                area.CursorX.Position = area.AxisX.Logarithmic ? Math.Log(x, area.AxisX.LogarithmBase) : x;
             }
 
             if (area.CursorY.UserEnabled)
@@ -387,7 +388,7 @@ namespace Dundas.Charting.WinControl
 
     /// <summary>
     /// A cursor, placed with the mouse. Position is NaN until then; on a logarithmic X axis it is
-    /// log10 of the value. UserSelection allows drag-to-zoom. Interval is not used.
+    /// the logarithm of the value to the axis's LogarithmBase. UserSelection allows drag-to-zoom. Interval is not used.
     /// </summary>
     public class Cursor
     {

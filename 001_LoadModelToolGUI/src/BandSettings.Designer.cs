@@ -153,6 +153,7 @@ namespace LoadModelTool.GUI
             // 
             this.ColumnImpedance.HeaderText = "Impedance (Ω)";
             this.ColumnImpedance.Name = "ColumnImpedance";
+            this.ColumnImpedance.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // ColumnPower
             // 

@@ -24,10 +24,8 @@ namespace LoadModelTool.GUI
             //Creates the channels to be displayed in cable selection bars
             for (int i = 0; i < CLogicFacade.instance.currentAmplifier.channelCount; i++)
             {
-                // Channel labels start at '1': code 49 is the character '1', so channel index 0 is
-                // shown as "1", index 8 as "9". Past nine channels the labels run on into ':' and
-                // ';' instead of "10".
-                this.m_iChannel.Add(new CChannel_X(Convert.ToString(Convert.ToChar(i + 49)), Convert.ToUInt16(i)));
+                // Channel labels start at 1: channel index 0 is shown as "1", index 9 as "10".
+                this.m_iChannel.Add(new CChannel_X(Convert.ToString(i + 1), Convert.ToUInt16(i)));
             }
         }
         

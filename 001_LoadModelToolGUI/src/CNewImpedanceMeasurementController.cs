@@ -20,7 +20,7 @@ namespace LoadModelTool.GUI
             for (int i = 0; i < CLogicFacade.instance.currentAmplifier.channelCount; i++)
             {
                 // Labels are the same as the routing controller's: index 0 is shown as "1".
-                m_iChannels.Add(new CChannel_X(Convert.ToString(Convert.ToChar(i + 49)),Convert.ToUInt16(i)));
+                m_iChannels.Add(new CChannel_X(Convert.ToString(i + 1),Convert.ToUInt16(i)));
             }
         }
         

@@ -67,6 +67,11 @@ namespace LoadModelTool.GUI
             // All pages are rebuilt from the model rather than one being appended. The list is
             // cleared with them so it always matches the pages shown.
             Controls.Clear();
+            // The old pages are disposed with their controls, so their window handles are released.
+            foreach (ImpedanceMeasurementsControl oldImpedanceMeasurementsCtrl in m_ilImpedanceMeasurementsControls)
+            {
+                oldImpedanceMeasurementsCtrl.Parent.Dispose();
+            }
             m_ilImpedanceMeasurementsControls.Clear();
             foreach (CBand band in CLogicFacade.instance.model.bands)
             {
@@ -188,6 +193,9 @@ namespace LoadModelTool.GUI
                     CController.instance.exceptionController.handleGeneralExceptions(ex);
                 }
             }
+            // The worker of a single measurement reads only the values that the dialog keeps in
+            // its fields, which stay readable after Dispose.
+            dlg.Dispose();
         }
 
         private void InitializeMeasurementWorker()

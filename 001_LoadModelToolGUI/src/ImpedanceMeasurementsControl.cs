@@ -511,9 +511,10 @@ namespace LoadModelTool.GUI
             {
                 IList<CImpedanceMeasure> impedanceMeasurements = m_band.impedanceMeasurements;
                 dgvCursorReadoutForMeanCurve.Rows.Clear();
-                // The X axis is logarithmic base 10, so the cursor position is log10 of the
-                // frequency. A position of 3 means 1000 Hz, which is then snapped to its bin.
-                uint binNumber = CFrequencyTable.frequencyToBin(System.Math.Pow(10, chart.ChartAreas[C_CHART_AREA_NAME].CursorX.Position));
+                // The X axis is logarithmic, so the cursor position is the logarithm of the
+                // frequency to the axis base: in base 10 a position of 3 means 1000 Hz, which is
+                // then snapped to its bin.
+                uint binNumber = CFrequencyTable.frequencyToBin(System.Math.Pow(chart.ChartAreas[C_CHART_AREA_NAME].AxisX.LogarithmBase, chart.ChartAreas[C_CHART_AREA_NAME].CursorX.Position));
                 dgvCursorReadoutForMeanCurve.Columns["MeanImpedance"].HeaderText = new StringBuilder().AppendFormat(Resources.Strings.ImpedanceAtFrequency, CFrequencyTable.binToFrequency(binNumber)).ToString();
 
                 // Precondition: the mean curve and every sample array have an entry for each

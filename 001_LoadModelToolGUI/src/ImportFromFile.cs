@@ -201,9 +201,9 @@ namespace LoadModelTool.GUI
 
     private void dgvBandRouting_CellClick(object sender, DataGridViewCellEventArgs e)
     {
-      // A negative row index is the header. Starting the edit and dropping the list lets a single
-      // click open the choices.
-      if(dgvBandRouting.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn && e.RowIndex >= 0)
+      // A negative row or column index is a header. Starting the edit and dropping the list lets
+      // a single click open the choices.
+      if(e.ColumnIndex >= 0 && dgvBandRouting.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn && e.RowIndex >= 0)
       {
         dgvBandRouting.SelectionMode = DataGridViewSelectionMode.CellSelect;
         dgvBandRouting.BeginEdit(true);

@@ -473,8 +473,8 @@ namespace LoadModelTool.GUI {
 
         /// <summary>
         /// Returns true when the save went through, including when the controller refused a direct
-        /// save and the Save As path was taken instead. Returns false if the cable dialog is
-        /// cancelled or an error is reported. The cable and voltage dialog must be confirmed before
+        /// save and the Save As path saved the model instead. Returns false if the cable dialog or
+        /// the Save As dialog is cancelled or an error is reported. The cable and voltage dialog must be confirmed before
         /// anything is written.
         /// </summary>
         protected virtual bool saveModel() {
@@ -492,7 +492,7 @@ namespace LoadModelTool.GUI {
                     // counts as modified.
                     m_strModelHash = CLogicFacade.instance.model.getSnapshotForDetectionOfChangesHash();
                 } catch (CControllerException) {
-                    saveAsModel();
+                    return saveAsModel();
                 } catch (Exception generalException) {
                     CController.instance.exceptionController.handleGeneralExceptions(generalException);
                     return false;
@@ -504,9 +504,9 @@ namespace LoadModelTool.GUI {
 
         /// <summary>
         /// The chosen file name is stored before saving, because the controller's save writes to
-        /// modelFileName.
+        /// modelFileName. Returns true only when the model was written.
         /// </summary>
-        protected virtual void saveAsModel() {
+        protected virtual bool saveAsModel() {
             try {
                 if (m_saveDlg.ShowDialog() == DialogResult.OK) {
                     CController.instance.menuController.modelFileName = m_saveDlg.FileName;
@@ -520,10 +520,12 @@ namespace LoadModelTool.GUI {
                     FileInfo fileInfo = new FileInfo(m_saveDlg.FileName);
                     this.Text = LMT.Resources.Strings.MainTitle + " - " + fileInfo.Name;
                     m_strModelHash = CLogicFacade.instance.model.getSnapshotForDetectionOfChangesHash();
+                    return true;
                 }
             } catch (Exception generalException) {
                 CController.instance.exceptionController.handleGeneralExceptions(generalException);
             }
+            return false;
         }
 
         #endregion

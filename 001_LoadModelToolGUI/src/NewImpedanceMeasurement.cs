@@ -130,9 +130,9 @@ namespace LoadModelTool.GUI
                         // m_iSpeakersInParallel.Count, i.e. 1 to 4) is shown. Anything else, such
                         // as 0, falls back to the first entry, because the combo column cannot
                         // display a value missing from its DataSource.
-                        if (idChannelRouting[elem].band.numberOfSpeakersInParallel > 0 && idChannelRouting[elem].band.numberOfSpeakersInParallel <= m_iSpeakersInParallel.Count)
+                        if (idChannelRouting[elem].numberOfSpeakersInParallel > 0 && idChannelRouting[elem].numberOfSpeakersInParallel <= m_iSpeakersInParallel.Count)
                         {
-                            aNewRow[4] = idChannelRouting[elem].band.numberOfSpeakersInParallel;
+                            aNewRow[4] = idChannelRouting[elem].numberOfSpeakersInParallel;
                         }
                         else
                         {
@@ -226,8 +226,9 @@ namespace LoadModelTool.GUI
             {
                 m_nAmbientTemperature = value;
                 // The stored value is in the logic unit. The text box shows it converted into the
-                // unit chosen for the GUI, and buttonMeasure_Click converts it back.
-                textBoxAmbientTemperature.Text = CController.instance.preferencesController.convertTemperature(Convert.ToDouble(m_nAmbientTemperature), eISO_CONVERT.E_CONVERT_TO_GUI).ToString();
+                // unit chosen for the GUI, rounded to the whole number that buttonMeasure_Click
+                // parses and converts back.
+                textBoxAmbientTemperature.Text = Convert.ToInt32(CController.instance.preferencesController.convertTemperature(Convert.ToDouble(m_nAmbientTemperature), eISO_CONVERT.E_CONVERT_TO_GUI)).ToString();
             }
         }
         /// <summary>

@@ -171,7 +171,88 @@ namespace LoadModelTool.Tests
             Assert.Same(model.cables[0], newBand.cable);
             Assert.Single(model.bands[0].impedanceMeasurements);
             Assert.Equal(148, model.bands[0].meanImpedanceMeasurement.Length);
+
+            // A click on a row header of the routing grid (column -1) is no cell of a column.
+            using (ImportFromFile dialog = new ImportFromFile(strFile))
+            {
+                call(dialog, "dgvBandRouting_CellClick", dialog, new DataGridViewCellEventArgs(-1, 0));
+            }
             File.Delete(strFile);
+        }
+
+        [Fact]
+        public void BandSettingsWritesEachRowBackIntoItsBand()
+        {
+            CModel model = TestModel.create();
+            model.bands[1].bandImpedance = 4;
+            using (BandSettings dialog = new BandSettings())
+            {
+                dialog.Show();
+                DataGridView grid = field<DataGridView>(dialog, "dataGridViewBand");
+                // A click on the impedance header must not reorder the rows under the bands.
+                call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(
+                    grid.Columns["ColumnImpedance"].Index, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                call(dialog, "buttonOK_Click", dialog, EventArgs.Empty);
+            }
+
+            Assert.Equal("LF", model.bands[0].name);
+            Assert.Equal(8, model.bands[0].bandImpedance);
+            Assert.Equal(4, model.bands[1].bandImpedance);
+        }
+
+        [Fact]
+        public void CursorReadoutFollowsTheFrequencyAxisBase()
+        {
+            CModel model = TestModel.create();
+            TestModel.measure(1);
+            using (ImpedanceMeasurementsControl control = new ImpedanceMeasurementsControl())
+            {
+                control.band = model.bands[0];
+                field<ToolStripMenuItem>(control, "LogarithmicBaseIEC").PerformClick();
+                Dundas.Charting.WinControl.Chart chart = field<Dundas.Charting.WinControl.Chart>(control, "chart");
+                chart.ChartAreas[0].CursorX.Position = Math.Log(1000, chart.ChartAreas[0].AxisX.LogarithmBase);
+                call(control, "chart_CursorPositionChanged", chart, new Dundas.Charting.WinControl.CursorEventArgs());
+
+                string strHeader = field<DataGridView>(control, "dgvCursorReadoutForMeanCurve").Columns["MeanImpedance"].HeaderText;
+                Assert.Contains(" " + CFrequencyTable.binToFrequency(CFrequencyTable.frequencyToBin(1000)).ToString("0") + " ", strHeader);
+            }
+        }
+
+        [Fact]
+        public void NewMeasurementDialogShowsTheRoutingAndAWholeTemperature()
+        {
+            CModel model = TestModel.create();
+            CPreferencesController preferences = CController.instance.preferencesController;
+            preferences.temperatureUnit = eISO_SELECTION.E_NON_ISO;
+            try
+            {
+                using (NewImpedanceMeasurement dialog = new NewImpedanceMeasurement(model.cables, model.bands))
+                {
+                    // 22 °C is 71.6 °F; Measure accepts whole numbers only.
+                    dialog.ambientTemperature = 22;
+                    Assert.Equal("72", field<TextBox>(dialog, "textBoxAmbientTemperature").Text);
+
+                    // The routing's own speaker count is shown, not the band's.
+                    CChannel_X channel = CController.instance.newImpedanceMeasurementController.getChannels()[0];
+                    dialog.channelRouting = new List<CChannelRoutingImpedanceMeasurement> {
+                        new CChannelRoutingImpedanceMeasurement(model.bands[0], model.cables[0], channel, 2, true) };
+                    Assert.Equal(2u, field<DataGridView>(dialog, "dataGridViewChannelRouting").Rows[0].Cells["NrOfSpeakersInParallel"].Value);
+                }
+            }
+            finally
+            {
+                preferences.temperatureUnit = eISO_SELECTION.E_ISO;
+            }
+        }
+
+        private static T field<T>(object target, string strName)
+        {
+            return (T)target.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static void call(object target, string strName, params object[] arguments)
+        {
+            target.GetType().GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, arguments);
         }
 
         [Fact]
