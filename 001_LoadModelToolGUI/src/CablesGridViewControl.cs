@@ -550,9 +550,11 @@ namespace LoadModelTool.GUI
 			if ( e.ColumnIndex >= 0 && dgvCables.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn && e.RowIndex >= 0 )
 			{
 				// The grid is switched to single-cell selection so BeginEdit can open the combo
-				// box on the first click, and it is dropped down at once.
+				// box on the first click, and it is dropped down at once. The row-header selection
+				// is restored right after, so rows can still be selected for Delete.
 				dgvCables.SelectionMode = DataGridViewSelectionMode.CellSelect;
 				dgvCables.BeginEdit( true );
+				dgvCables.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
 				DataGridViewComboBoxEditingControl editingControl = dgvCables.EditingControl as DataGridViewComboBoxEditingControl;
 				if ( editingControl != null )
 					editingControl.DroppedDown = true;

@@ -67,11 +67,6 @@ namespace LoadModelTool.GUI
             // All pages are rebuilt from the model rather than one being appended. The list is
             // cleared with them so it always matches the pages shown.
             Controls.Clear();
-            // The old pages are disposed with their controls, so their window handles are released.
-            foreach (ImpedanceMeasurementsControl oldImpedanceMeasurementsCtrl in m_ilImpedanceMeasurementsControls)
-            {
-                oldImpedanceMeasurementsCtrl.Parent.Dispose();
-            }
             m_ilImpedanceMeasurementsControls.Clear();
             foreach (CBand band in CLogicFacade.instance.model.bands)
             {

@@ -423,9 +423,12 @@ namespace LoadModelTool.GUI
 			if (e.ColumnIndex >= 0 && dataGridViewMeasurements.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn && e.RowIndex >= 0)
 			{
 				// The selection mode is switched to cell select so BeginEdit can open the combo
-				// cell, and the dropdown is then shown on the first click.
+				// cell, and the dropdown is then shown on the first click. It is switched back at
+				// once: a list closed with Escape leaves the edit open under Mono, and row headers
+				// must still select rows then.
 				dataGridViewMeasurements.SelectionMode = DataGridViewSelectionMode.CellSelect;
 				dataGridViewMeasurements.BeginEdit(true);
+				dataGridViewMeasurements.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
 				DataGridViewComboBoxEditingControl ctl = dataGridViewMeasurements.EditingControl as DataGridViewComboBoxEditingControl;
 				if (ctl != null)
 				{

@@ -245,6 +245,25 @@ namespace LoadModelTool.Tests
             }
         }
 
+        [Fact]
+        public void GridsSelectRowsAgainAfterAComboCellClick()
+        {
+            CModel model = TestModel.create();
+            TestModel.measure(1);
+            using (MeasurementsGridViewControl control = new MeasurementsGridViewControl(new TabPage(), model.bands[0], new ToolTip()))
+            {
+                DataGridView grid = field<DataGridView>(control, "dataGridViewMeasurements");
+                call(control, "dataGridViewMeasurements_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["NrOfSpeakersInParallel"].Index, 0));
+                Assert.Equal(DataGridViewSelectionMode.RowHeaderSelect, grid.SelectionMode);
+            }
+            using (CablesGridViewControl control = new CablesGridViewControl())
+            {
+                DataGridView grid = field<DataGridView>(control, "dgvCables");
+                call(control, "dgvCables_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["Material"].Index, 0));
+                Assert.Equal(DataGridViewSelectionMode.RowHeaderSelect, grid.SelectionMode);
+            }
+        }
+
         private static T field<T>(object target, string strName)
         {
             return (T)target.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
