@@ -474,8 +474,8 @@ namespace LoadModelTool.GUI {
         /// <summary>
         /// Returns true when the save went through, including when the controller refused a direct
         /// save and the Save As path saved the model instead. Returns false if the cable dialog or
-        /// the Save As dialog is cancelled or an error is reported. The cable and voltage dialog must be confirmed before
-        /// anything is written.
+        /// the Save As dialog is cancelled or an error is reported. The cable and voltage dialog
+        /// must be confirmed before anything is written.
         /// </summary>
         protected virtual bool saveModel() {
             CableSelection cableAndVoltageSelection = new CableSelection();
