@@ -565,16 +565,16 @@ namespace LoadModelTool
 		{
 			// The flag is set only after both lists exist. If either allocation throws, the
 			// finally block disposes the base before the exception leaves the constructor.
-			bool pbDeleteOnError = false;
+			bool bListsCreated = false;
             try
 			{
 				m_lIntdata = new List<uint>();
 				m_lFloatdata = new List<float>();
-				pbDeleteOnError = true;
+				bListsCreated = true;
 			}
 			finally
 			{
-				if (!pbDeleteOnError)
+				if (!bListsCreated)
 				{
 					base.Dispose(true);
 				}
@@ -650,17 +650,17 @@ namespace LoadModelTool
 		/// </summary>
 		public CCmdParamReadResponse() : base()
 		{
-			bool pbDeleteOnError = false;
+			bool bListsCreated = false;
 			try
 			{
 				m_lIntdata = new List<uint>();
 				m_lFloatdata = new List<float>();
-				pbDeleteOnError = true;
+				bListsCreated = true;
 			}
 			finally
 			{
 				// This runs only when the list allocation above did not complete.
-				if (!pbDeleteOnError)
+				if (!bListsCreated)
 				{
 					base.Dispose(true);
 				}
