@@ -8,22 +8,11 @@ using System.Windows.Forms;
 using LoadModelTool;
 using LoadModelTool.DataContainer;
 using LoadModelTool.Resources;
-using Geni = System.Environment;
 using Cab = LoadModelTool.DataContainer.CCable;
 using Mdl = LoadModelTool.DataContainer.CModel;
 using Bnd = LoadModelTool.DataContainer.CBand;
-using Drw = System.Drawing;
 using LMT = LoadModelTool;
-using Spec = System.Environment.SpecialFolder;
-using Buttons = System.Windows.Forms.MessageBoxButtons;
-using Evnt = System.EventArgs;
-using FEvnt = System.Windows.Forms.FormClosingEventArgs;
-using FLwin = System.Windows.Forms.FormWindowState;
-using ModS = System.Windows.Forms.Keys;
 using Size = System.Drawing.Size;
-using SrBox = System.Windows.Forms.ToolTipIcon;
-using Stnd = System.Windows.Forms.ToolStripGripStyle;
-using Tant = System.Windows.Forms.TabControlAction;
 
 namespace LoadModelTool.GUI {
     public class LoadModelToolGUI : Form, IEnableButton {
@@ -198,7 +187,7 @@ namespace LoadModelTool.GUI {
 
             // Starting folder for the open and save dialogs, the user's documents folder. openFile
             // replaces it with the folder of the last opened file.
-            m_strBaseModelFileDirectory = Geni.GetFolderPath(Spec.Personal);
+            m_strBaseModelFileDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             m_strModelHash = null;
         }
 
@@ -212,7 +201,7 @@ namespace LoadModelTool.GUI {
         /// controls, but it does so with the same index.
         /// </summary>
         private void tabControl_Selected(object sender, TabControlEventArgs e) {
-            if (e.Action == Tant.Selected && e.TabPage != null) {
+            if (e.Action == TabControlAction.Selected && e.TabPage != null) {
                 foreach (TabControl tabControl in m_tabControls.Values) {
                     tabControl.SelectedIndex = e.TabPageIndex;
                 }
@@ -257,7 +246,7 @@ namespace LoadModelTool.GUI {
                 }
 
                 if (modelHasChanged) {
-                    DialogResult result = MessageBox.Show(LMT.Resources.Strings.ModelHasChanged, LMT.Resources.Strings.MessageBoxHeader, Buttons.YesNoCancel, MessageBoxIcon.Question);
+                    DialogResult result = MessageBox.Show(LMT.Resources.Strings.ModelHasChanged, LMT.Resources.Strings.MessageBoxHeader, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
                     switch (result) {
                         case DialogResult.Cancel: return false;
@@ -423,12 +412,12 @@ namespace LoadModelTool.GUI {
                     case eSERIALIZATION_ERROR.E_CORRUPT_DATA:
                     case eSERIALIZATION_ERROR.E_CHECKSUM_ERROR:
                         MessageBox.Show(LMT.Resources.Strings.FileIsCorrupt, LMT.Resources.Strings.MessageBoxHeader,
-                            Buttons.OK, MessageBoxIcon.Error);
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
 
                     case eSERIALIZATION_ERROR.E_MODEL_DATA_VERSION:
                         MessageBox.Show(LMT.Resources.Strings.FileVersionNotSupported, LMT.Resources.Strings.MessageBoxHeader,
-                            Buttons.OK, MessageBoxIcon.Error);
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                 }
             }
@@ -531,19 +520,19 @@ namespace LoadModelTool.GUI {
         #endregion
         #region Event Handler
 
-        protected virtual void newToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void newToolStripMenuItem_Click(object sender, EventArgs e) {
             newModel();
         }
 
-        protected virtual void openToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void openToolStripMenuItem_Click(object sender, EventArgs e) {
             openNewModel();
         }
 
-        protected virtual void saveToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void saveToolStripMenuItem_Click(object sender, EventArgs e) {
             saveModel();
         }
 
-        protected virtual void saveAsToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void saveAsToolStripMenuItem_Click(object sender, EventArgs e) {
             // Save As asks for the cable selection here, because saveAsModel does not. saveModel
             // asks for it itself before it falls back to saveAsModel.
             CableSelection cableSelection = new CableSelection();
@@ -552,7 +541,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        private void importFromFileToolStripMenuItem_Click(object sender, Evnt e) {
+        private void importFromFileToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 // Shares the open dialog with Open, so the title must be set each time.
                 m_openDlg.Title = LMT.Resources.Strings.ImportFromFile;
@@ -568,7 +557,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        protected virtual void sendPresetToAmplifierToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void sendPresetToAmplifierToolStripMenuItem_Click(object sender, EventArgs e) {
             CableSelection cableAndVoltageSelection = new CableSelection();
             if (cableAndVoltageSelection.ShowDialog() == DialogResult.OK) {
                 // Cable selection and channel routing must both be confirmed before anything is
@@ -579,31 +568,31 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        protected virtual void exitToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void exitToolStripMenuItem_Click(object sender, EventArgs e) {
             this.Close();
         }
 
-        protected virtual void identificationModelToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void identificationModelToolStripMenuItem_Click(object sender, EventArgs e) {
             m_activeView = eActiveView.identificationModel;
             activateSelectedView();
         }
 
-        protected virtual void temperatureModelSettingsToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void temperatureModelSettingsToolStripMenuItem_Click(object sender, EventArgs e) {
             m_activeView = eActiveView.thermalModelSettings;
             activateSelectedView();
         }
 
-        protected virtual void temperatureModelToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void temperatureModelToolStripMenuItem_Click(object sender, EventArgs e) {
             m_activeView = eActiveView.thermalModel;
             activateSelectedView();
         }
 
-        private void thermalModelAnalysisToolStripMenuItem_Click(object sender, Evnt e) {
+        private void thermalModelAnalysisToolStripMenuItem_Click(object sender, EventArgs e) {
             m_activeView = eActiveView.thermalModelAnalysis;
             activateSelectedView();
         }
 
-        protected virtual void modelSettingsToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void modelSettingsToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 // Opens on the page currently selected in the identification view and at 95 % of
                 // the main window. For a 1000 x 700 window that is 950 x 665, using integer
@@ -625,7 +614,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        private void bandSettingsToolStripMenuItem_Click(object sender, Evnt e) {
+        private void bandSettingsToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 BandSettings bandSettings = new BandSettings();
                 bandSettings.ShowDialog();
@@ -634,7 +623,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        private void cableSettingsToolStripMenuItem_Click(object sender, Evnt e) {
+        private void cableSettingsToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 CableSettings cableSettings = new CableSettings();
                 if (cableSettings.ShowDialog() == DialogResult.OK) {
@@ -648,7 +637,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        private void modelStatusToolStripMenuItem_Click(object sender, Evnt e) {
+        private void modelStatusToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 ModelStatus modelStatus = new ModelStatus(this.imageListStatusIcons);
                 modelStatus.ShowDialog();
@@ -657,7 +646,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        protected virtual void channelConnectionToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void channelConnectionToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 ChannelRouting channelRouting = new ChannelRouting();
                 channelRouting.ShowDialog();
@@ -666,7 +655,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        protected virtual void preferencesToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void preferencesToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 showPreferenceDialog();
             } catch (Exception generalException) {
@@ -674,9 +663,9 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        private void removeThermalConstantsToolStripMenuItem_Click(object sender, Evnt e) {
+        private void removeThermalConstantsToolStripMenuItem_Click(object sender, EventArgs e) {
             if (MessageBox.Show("Remove thermal time constants?", LMT.Resources.Strings.MessageBoxHeader,
-                        Buttons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+                        MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                 // Bands without a selected temperature measurement are skipped. Publishing a
                 // new-model notification afterwards makes the views reload the cleared constants.
                 foreach (CBand band in CLogicFacade.instance.model.bands) {
@@ -690,7 +679,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        protected virtual void aboutToolStripMenuItem_Click(object sender, Evnt e) {
+        protected virtual void aboutToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
                 AboutDlg aboutDlg = new AboutDlg();
                 aboutDlg.ShowDialog();
@@ -703,7 +692,7 @@ namespace LoadModelTool.GUI {
         /// A false result from checkModified means cancel, failed save or error, and keeps the
         /// window open.
         /// </summary>
-        protected virtual void LoadModelToolGUI_FormClosing(object sender, FEvnt e) {
+        protected virtual void LoadModelToolGUI_FormClosing(object sender, FormClosingEventArgs e) {
             //Ask if the current model should be saved.
             if (!checkModified()) {
                 e.Cancel = true;
@@ -717,7 +706,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        protected virtual void LoadModelToolGUI_Load(object sender, Evnt e) {
+        protected virtual void LoadModelToolGUI_Load(object sender, EventArgs e) {
             try {
                 // The splash is refreshed by hand because the initialisation below runs on the UI
                 // thread and blocks painting.
@@ -764,7 +753,7 @@ namespace LoadModelTool.GUI {
                 // finished.
                 toolStripMain.Enabled = true;
 
-                string[] arguments = Geni.GetCommandLineArgs();
+                string[] arguments = Environment.GetCommandLineArgs();
                 // Element 0 is the program path, so exactly one extra argument is taken as a model
                 // file to open at startup. Any other count opens nothing.
                 if (arguments.Length == 2) {
@@ -775,7 +764,7 @@ namespace LoadModelTool.GUI {
             }
         }
 
-        private void applicationSettings_deviceSelectionRequest(object sender, Evnt e) {
+        private void applicationSettings_deviceSelectionRequest(object sender, EventArgs e) {
             showPreferenceDialog();
         }
 
@@ -830,13 +819,13 @@ namespace LoadModelTool.GUI {
                 CLogicFacade.instance.serializationFacade.sendPresetToAmplifier();
 
                 MessageBox.Show(LMT.Resources.Strings.PresetSentToPLM,
-                    LMT.Resources.Strings.MessageBoxHeader, Buttons.OK, MessageBoxIcon.Information);
+                    LMT.Resources.Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 // If we pass preset warning, and all checks were completed,
                 // then print out warning if we don't have a fulfilling roll-off
                 if (!CLogicFacade.instance.bandVerificationFacade.checkRollOffAttributesLegal(CLogicFacade.instance.model)) {
                     MessageBox.Show(LMT.Resources.Strings.SampleGreaterThan40OhmWarning, LMT.Resources.Strings.MessageBoxHeader,
-                    Buttons.OK, MessageBoxIcon.Warning);
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             } catch (CP20SoftwareVersionException softwareException) {
                 CController.instance.exceptionController.handleP20SoftwareException(softwareException);
@@ -849,7 +838,7 @@ namespace LoadModelTool.GUI {
                 // end here with no message.
                 if (cause == eAPPLICATION_SETTINGS_EXCEPTION.E_PORT_DEVICE_NOT_SELECTED) {
                     MessageBox.Show(LMT.Resources.Strings.NoPLMSelected,
-                        LMT.Resources.Strings.MessageBoxHeader, Buttons.OK, MessageBoxIcon.Error);
+                        LMT.Resources.Strings.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             } catch (Exception e) {
                 CController.instance.exceptionController.handleGeneralExceptions(e);
@@ -943,7 +932,7 @@ namespace LoadModelTool.GUI {
             // 
             this.newToolStripMenuItem.Name = "newToolStripMenuItem";
             this.newToolStripMenuItem.ShortcutKeyDisplayString = "";
-            this.newToolStripMenuItem.ShortcutKeys = ModS.N | ModS.Control;
+            this.newToolStripMenuItem.ShortcutKeys = Keys.N | Keys.Control;
             this.newToolStripMenuItem.Size = new System.Drawing.Size(225, 22);
             this.newToolStripMenuItem.Text = "New...";
             this.newToolStripMenuItem.Click += new EventHandler(this.newToolStripMenuItem_Click);
@@ -952,7 +941,7 @@ namespace LoadModelTool.GUI {
             // 
             this.openToolStripMenuItem.Name = "openToolStripMenuItem";
             this.openToolStripMenuItem.ShortcutKeyDisplayString = "";
-            this.openToolStripMenuItem.ShortcutKeys = ModS.O | ModS.Control;
+            this.openToolStripMenuItem.ShortcutKeys = Keys.O | Keys.Control;
             this.openToolStripMenuItem.Size = new System.Drawing.Size(225, 22);
             this.openToolStripMenuItem.Text = "Open...";
             this.openToolStripMenuItem.Click += new EventHandler(this.openToolStripMenuItem_Click);
@@ -961,7 +950,7 @@ namespace LoadModelTool.GUI {
             // 
             this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
             this.saveToolStripMenuItem.ShortcutKeyDisplayString = "";
-            this.saveToolStripMenuItem.ShortcutKeys = ModS.S | ModS.Control;
+            this.saveToolStripMenuItem.ShortcutKeys = Keys.S | Keys.Control;
             this.saveToolStripMenuItem.Size = new System.Drawing.Size(225, 22);
             this.saveToolStripMenuItem.Text = "Save";
             this.saveToolStripMenuItem.Click += new EventHandler(this.saveToolStripMenuItem_Click);
@@ -984,7 +973,7 @@ namespace LoadModelTool.GUI {
             // 
             this.sendPresetToAmplifierToolStripMenuItem.Name = "sendPresetToAmplifierToolStripMenuItem";
             this.sendPresetToAmplifierToolStripMenuItem.ShortcutKeyDisplayString = "";
-            this.sendPresetToAmplifierToolStripMenuItem.ShortcutKeys = ModS.E | ModS.Control;
+            this.sendPresetToAmplifierToolStripMenuItem.ShortcutKeys = Keys.E | Keys.Control;
             this.sendPresetToAmplifierToolStripMenuItem.Size = new System.Drawing.Size(225, 22);
             this.sendPresetToAmplifierToolStripMenuItem.Text = "Send preset to PLM...";
             this.sendPresetToAmplifierToolStripMenuItem.Click += new EventHandler(this.sendPresetToAmplifierToolStripMenuItem_Click);
@@ -1013,7 +1002,7 @@ namespace LoadModelTool.GUI {
             // 
             this.identificationModelToolStripMenuItem.Name = "identificationModelToolStripMenuItem";
             this.identificationModelToolStripMenuItem.ShortcutKeyDisplayString = "";
-            this.identificationModelToolStripMenuItem.ShortcutKeys = ModS.I | ModS.Control;
+            this.identificationModelToolStripMenuItem.ShortcutKeys = Keys.I | Keys.Control;
             this.identificationModelToolStripMenuItem.Size = new System.Drawing.Size(262, 22);
             this.identificationModelToolStripMenuItem.Text = "Speaker identification model";
             this.identificationModelToolStripMenuItem.Click += new EventHandler(this.identificationModelToolStripMenuItem_Click);
@@ -1037,7 +1026,7 @@ namespace LoadModelTool.GUI {
             // 
             this.modelSettingsToolStripMenuItem.Name = "modelSettingsToolStripMenuItem";
             this.modelSettingsToolStripMenuItem.ShortcutKeyDisplayString = "";
-            this.modelSettingsToolStripMenuItem.ShortcutKeys = ModS.M | ModS.Control;
+            this.modelSettingsToolStripMenuItem.ShortcutKeys = Keys.M | Keys.Control;
             this.modelSettingsToolStripMenuItem.Size = new System.Drawing.Size(242, 22);
             this.modelSettingsToolStripMenuItem.Text = "Model settings...";
             this.modelSettingsToolStripMenuItem.Click += new EventHandler(this.modelSettingsToolStripMenuItem_Click);
@@ -1072,7 +1061,7 @@ namespace LoadModelTool.GUI {
             // 
             this.preferencesToolStripMenuItem.Name = "preferencesToolStripMenuItem";
             this.preferencesToolStripMenuItem.ShortcutKeyDisplayString = "";
-            this.preferencesToolStripMenuItem.ShortcutKeys = ModS.R | ModS.Control;
+            this.preferencesToolStripMenuItem.ShortcutKeys = Keys.R | Keys.Control;
             this.preferencesToolStripMenuItem.Size = new System.Drawing.Size(242, 22);
             this.preferencesToolStripMenuItem.Text = "Preferences...";
             this.preferencesToolStripMenuItem.Click += new EventHandler(this.preferencesToolStripMenuItem_Click);
@@ -1115,13 +1104,13 @@ namespace LoadModelTool.GUI {
             // toolTipLoadModelTool
             // 
             this.toolTipLoadModelTool.IsBalloon = true;
-            this.toolTipLoadModelTool.ToolTipIcon = SrBox.Info;
+            this.toolTipLoadModelTool.ToolTipIcon = ToolTipIcon.Info;
             // 
             // toolStripMain
             // 
             this.toolStripMain.AutoSize = false;
             this.toolStripMain.Enabled = false;
-            this.toolStripMain.GripStyle = Stnd.Hidden;
+            this.toolStripMain.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripLabel2,
             this.labelSpeakerAndModelName,
@@ -1166,7 +1155,7 @@ namespace LoadModelTool.GUI {
             this.buttonNewModel.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.buttonNewModel.Image = global::LoadModelTool.Properties.Resources.New;
             this.buttonNewModel.ImageScaling = ToolStripItemImageScaling.None;
-            this.buttonNewModel.ImageTransparentColor = Drw.Color.Magenta;
+            this.buttonNewModel.ImageTransparentColor = Color.Magenta;
             this.buttonNewModel.Name = "buttonNewModel";
             this.buttonNewModel.Padding = new System.Windows.Forms.Padding(2);
             this.buttonNewModel.Size = new System.Drawing.Size(40, 42);
@@ -1178,7 +1167,7 @@ namespace LoadModelTool.GUI {
             this.buttonOpenModel.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.buttonOpenModel.Image = global::LoadModelTool.Properties.Resources.Folder;
             this.buttonOpenModel.ImageScaling = ToolStripItemImageScaling.None;
-            this.buttonOpenModel.ImageTransparentColor = Drw.Color.Magenta;
+            this.buttonOpenModel.ImageTransparentColor = Color.Magenta;
             this.buttonOpenModel.Name = "buttonOpenModel";
             this.buttonOpenModel.Padding = new System.Windows.Forms.Padding(2);
             this.buttonOpenModel.Size = new System.Drawing.Size(40, 42);
@@ -1190,7 +1179,7 @@ namespace LoadModelTool.GUI {
             this.buttonSaveModel.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.buttonSaveModel.Image = global::LoadModelTool.Properties.Resources.Save;
             this.buttonSaveModel.ImageScaling = ToolStripItemImageScaling.None;
-            this.buttonSaveModel.ImageTransparentColor = Drw.Color.Magenta;
+            this.buttonSaveModel.ImageTransparentColor = Color.Magenta;
             this.buttonSaveModel.Name = "buttonSaveModel";
             this.buttonSaveModel.Padding = new System.Windows.Forms.Padding(2);
             this.buttonSaveModel.Size = new System.Drawing.Size(40, 42);
@@ -1202,7 +1191,7 @@ namespace LoadModelTool.GUI {
             this.buttonSaveModelAs.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.buttonSaveModelAs.Image = global::LoadModelTool.Properties.Resources.Save_As;
             this.buttonSaveModelAs.ImageScaling = ToolStripItemImageScaling.None;
-            this.buttonSaveModelAs.ImageTransparentColor = Drw.Color.Magenta;
+            this.buttonSaveModelAs.ImageTransparentColor = Color.Magenta;
             this.buttonSaveModelAs.Name = "buttonSaveModelAs";
             this.buttonSaveModelAs.Padding = new System.Windows.Forms.Padding(2);
             this.buttonSaveModelAs.Size = new System.Drawing.Size(40, 42);
@@ -1220,7 +1209,7 @@ namespace LoadModelTool.GUI {
             this.buttonModelSettings.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.buttonModelSettings.Image = global::LoadModelTool.Properties.Resources.Configuration;
             this.buttonModelSettings.ImageScaling = ToolStripItemImageScaling.None;
-            this.buttonModelSettings.ImageTransparentColor = Drw.Color.Magenta;
+            this.buttonModelSettings.ImageTransparentColor = Color.Magenta;
             this.buttonModelSettings.Name = "buttonModelSettings";
             this.buttonModelSettings.Padding = new System.Windows.Forms.Padding(2);
             this.buttonModelSettings.Size = new System.Drawing.Size(40, 42);
@@ -1232,7 +1221,7 @@ namespace LoadModelTool.GUI {
             this.buttonIdentificationModel.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.buttonIdentificationModel.Image = global::LoadModelTool.Properties.Resources.Computer_Speaker_Black;
             this.buttonIdentificationModel.ImageScaling = ToolStripItemImageScaling.None;
-            this.buttonIdentificationModel.ImageTransparentColor = Drw.Color.Magenta;
+            this.buttonIdentificationModel.ImageTransparentColor = Color.Magenta;
             this.buttonIdentificationModel.Name = "buttonIdentificationModel";
             this.buttonIdentificationModel.Padding = new System.Windows.Forms.Padding(2);
             this.buttonIdentificationModel.Size = new System.Drawing.Size(40, 42);
@@ -1265,11 +1254,11 @@ namespace LoadModelTool.GUI {
             this.DoubleBuffered = true;
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.MainMenuStrip = this.menuStripMain;
-            this.MinimumSize = new Drw.Size(900, 680);
+            this.MinimumSize = new Size(900, 680);
             this.Name = "LoadModelToolGUI";
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.Text = "LoadEd";
-            this.WindowState = FLwin.Maximized;
+            this.WindowState = FormWindowState.Maximized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.LoadModelToolGUI_FormClosing);
             this.Load += new EventHandler(this.LoadModelToolGUI_Load);
             this.DragDrop += new DragEventHandler(this.LoadModelToolGUI_DragDrop);
