@@ -29,8 +29,7 @@ namespace LoadModelTool.GUI
             {
                 try
                 {
-                    CApplicationSettings applicationSettings = CLogicFacade.instance.serializationFacade.loadApplicationSettings(CFormController.C_APPLICATION_SETTINGS_FILENAME);
-                    CLogicFacade.instance.applicationSettings = applicationSettings;
+                    CLogicFacade.instance.applicationSettings = CLogicFacade.instance.serializationFacade.loadApplicationSettings(CFormController.C_APPLICATION_SETTINGS_FILENAME);
                 }
                 catch (Exception)
                 {
