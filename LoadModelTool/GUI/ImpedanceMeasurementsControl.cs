@@ -157,7 +157,7 @@ namespace LoadModelTool.GUI
 				
 				// IndexOf uses Equals, so two equal measurements would both get the first one's
 				// number.
-				int x = impedanceMeasurements.IndexOf (measurement);
+				int nIndex = impedanceMeasurements.IndexOf (measurement);
 
                 string toolTipText = new StringBuilder().AppendFormat(Resources.Strings.MeasurementDescriptionTooltip, measurement.date, measurement.serialNumber, measurement.user, measurement.comment).ToString();
 
@@ -166,12 +166,12 @@ namespace LoadModelTool.GUI
 				row.Cells.Add(checkbox);
 				
 				DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
-				cell.Value = x + 1; // Measurement number
+				cell.Value = nIndex + 1; // Measurement number
                 cell.ToolTipText = toolTipText;
                 row.Cells.Add(cell);
 
                 cell = new DataGridViewTextBoxCell();
-                double distance = measurementDistances[x];
+                double distance = measurementDistances[nIndex];
 
                 DataGridViewCellStyle style = new DataGridViewCellStyle();
                 if (!double.IsNaN(distance))
@@ -316,10 +316,10 @@ namespace LoadModelTool.GUI
 			IList<CImpedanceMeasure> impedanceMeasurements = m_band.impedanceMeasurements;
 			foreach (CImpedanceMeasure measurement in impedanceMeasurements)
 			{
-				int x = impedanceMeasurements.IndexOf (measurement);
+				int nIndex = impedanceMeasurements.IndexOf (measurement);
 
-				string seriesNumber = new StringBuilder().AppendFormat(Resources.Strings.Measurement, x + 1).ToString();
-				string phaseSeriesNumber = new StringBuilder().AppendFormat(Resources.Strings.Phase_NBR, x + 1).ToString();
+				string seriesNumber = new StringBuilder().AppendFormat(Resources.Strings.Measurement, nIndex + 1).ToString();
+				string phaseSeriesNumber = new StringBuilder().AppendFormat(Resources.Strings.Phase_NBR, nIndex + 1).ToString();
                 // Unselected measurements that feed the model are drawn thin and grey as
                 // background. Unselected measurements outside the model are not drawn.
                 if (!selectedMeasurements.Contains(measurement) && measurement.useInModel)
@@ -398,10 +398,10 @@ namespace LoadModelTool.GUI
             // Selected curves are added after the grey and reference curves, in list order.
             foreach (CImpedanceMeasure measurement in impedanceMeasurements)
             {
-                int x = impedanceMeasurements.IndexOf (measurement);
+                int nIndex = impedanceMeasurements.IndexOf (measurement);
 
-                string seriesNumber = new StringBuilder().AppendFormat(Resources.Strings.Measurement, x + 1).ToString();
-                string phaseSeriesNumber = new StringBuilder().AppendFormat(Resources.Strings.Phase_NBR, x + 1).ToString();
+                string seriesNumber = new StringBuilder().AppendFormat(Resources.Strings.Measurement, nIndex + 1).ToString();
+                string phaseSeriesNumber = new StringBuilder().AppendFormat(Resources.Strings.Phase_NBR, nIndex + 1).ToString();
                 if (selectedMeasurements.Contains(measurement))
                 {
                     Color color;
