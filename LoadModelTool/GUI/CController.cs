@@ -38,7 +38,7 @@ namespace LoadModelTool.GUI
             // the facade must already have an amplifier before CController.instance is first
             // touched.
             m_preferencesController = new CPreferencesController();
-            m_serializationController = new CMenuController();
+            m_menuController = new CMenuController();
             m_formController = new CFormController();
             m_impedanceMeasureController = new CImpedanceMeasureController();
             m_channelRoutingController = new CChannelRoutingController();
@@ -52,10 +52,7 @@ namespace LoadModelTool.GUI
         // Attributes
         //
         private CPreferencesController m_preferencesController;
-        /// <summary>
-        /// This field is exposed as menuController, not under its own name.
-        /// </summary>
-        private CMenuController m_serializationController;
+        private CMenuController m_menuController;
         private CFormController m_formController;
         private CImpedanceMeasureController m_impedanceMeasureController;
         private CChannelRoutingController m_channelRoutingController;
@@ -75,7 +72,7 @@ namespace LoadModelTool.GUI
 
         public CMenuController menuController
         {
-            get { return m_serializationController; }
+            get { return m_menuController; }
         }
 
         public CFormController formController
