@@ -279,7 +279,7 @@ namespace LoadModelTool.GUI
             KeyValuePair<eDISTANCE_SELECTION_METHOD, string> keyValuePair = (KeyValuePair<eDISTANCE_SELECTION_METHOD, string>)comboBoxDistanceSelectionMethod.SelectedItem;
             eDISTANCE_SELECTION_METHOD eDistanceSelectionMethod = keyValuePair.Key;
             
-			// #145 - make the limits read only
+			// make the limits read only
             if (eDistanceSelectionMethod != eDISTANCE_SELECTION_METHOD.E_CUSTOM_FIT)
             {
             	textBoxCorrectSpeakerDistance.ReadOnly = true;
