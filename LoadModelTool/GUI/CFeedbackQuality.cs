@@ -132,8 +132,7 @@ namespace LoadModelTool.GUI
                 }
 
                 var normalizedGenerousDeltaResArrayList = normalize(deltaResistanceArrayList, generousTemperatureMask);
-                var variance = calculateVariance(normalizedGenerousDeltaResArrayList, 200d, 2d);
-                return variance;
+                return calculateVariance(normalizedGenerousDeltaResArrayList, 200d, 2d);
             }
 
             // With no measurements the result is empty rather than one entry per bin.
@@ -154,8 +153,7 @@ namespace LoadModelTool.GUI
                 for (int i = 0; i < impedanceMeasurement.samples.Length; i++)
                 {
                     deltaResistanceArray[i] = impedanceMeasurement.samples[i].real;
-                    double minImpedanceMeasurementReal = referenceMeasurement.samples[i].real;
-                    deltaResistanceArray[i] -= minImpedanceMeasurementReal;
+                    deltaResistanceArray[i] -= referenceMeasurement.samples[i].real;
                 }
             }
 
@@ -276,8 +274,7 @@ namespace LoadModelTool.GUI
             UInt32 uPeakBin;
             while (findNextMax(out uPeakBin))
             {
-                CBinRange tmpBinRange = calculateRangeForBin(uPeakBin);
-                m_lBinRange.Add(tmpBinRange);
+                m_lBinRange.Add(calculateRangeForBin(uPeakBin));
             }
 
             double fMaxSum = 0;

@@ -213,8 +213,7 @@ namespace LoadModelTool.GUI
                 TopLevelControl.UseWaitCursor = false;
                 TopLevelControl.Enabled = true;
                 m_messageDisplay.Close();
-                IList<CImpedanceMeasure> ilMeas = e.Result as IList<CImpedanceMeasure>;
-                CController.instance.impedanceMeasureController.checkMeasurements(ilMeas);
+                CController.instance.impedanceMeasureController.checkMeasurements(e.Result as IList<CImpedanceMeasure>);
             }
             catch (CCommunicationException ex)
             {
