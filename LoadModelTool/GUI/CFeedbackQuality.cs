@@ -38,19 +38,19 @@ namespace LoadModelTool.GUI
             {
                 double f = CFrequencyTable.binToFrequency(bin);
                 double maxOctavesFromXOver = CUtilityFacade.instance.constantsFacade.feedbackRegionSelection.maxOctavesFromXOver;
-                double verticalLimit = band.lowFrequency / Math.Pow(2, maxOctavesFromXOver);
-                double horizontalLimit = band.highFrequency * Math.Pow(2, maxOctavesFromXOver);
-                if (f < verticalLimit || f > horizontalLimit)
+                double fLowFrequencyLimit = band.lowFrequency / Math.Pow(2, maxOctavesFromXOver);
+                double fHighFrequencyLimit = band.highFrequency * Math.Pow(2, maxOctavesFromXOver);
+                if (f < fLowFrequencyLimit || f > fHighFrequencyLimit)
                 {
                     frequencyRangeQualityArray[bin] = 0;
                 }
                 else if (f < band.lowFrequency)
                 {
-                    frequencyRangeQualityArray[bin] = (f - verticalLimit) / (band.lowFrequency - verticalLimit);
+                    frequencyRangeQualityArray[bin] = (f - fLowFrequencyLimit) / (band.lowFrequency - fLowFrequencyLimit);
                 }
                 else if (f > band.highFrequency)
                 {
-                    frequencyRangeQualityArray[bin] = (horizontalLimit - f) / (horizontalLimit - band.highFrequency);
+                    frequencyRangeQualityArray[bin] = (fHighFrequencyLimit - f) / (fHighFrequencyLimit - band.highFrequency);
                 }
                 else
                 {
