@@ -61,15 +61,15 @@ namespace LoadModelTool.GUI
             IList<CConnection> iConnection = new List<CConnection>();
             
             //Liste ist in der richtigen Reihenfolge
-            foreach (CChannelRoutingImpedanceMeasurement crIndex in iChannelRouting)
+            foreach (CChannelRoutingImpedanceMeasurement crChannelRouting in iChannelRouting)
             {
                 // Only entries assigned to a real channel are routed. The speaker count and
                 // measure flag are written back onto the band itself.
-                if (crIndex.channel.isChannel)
+                if (crChannelRouting.channel.isChannel)
                 {
-                    crIndex.band.numberOfSpeakersInParallel = crIndex.numberOfSpeakersInParallel;
-                    crIndex.band.doMeasure = crIndex.measure;
-                    iConnection.Add(new CConnection(crIndex.band, crIndex.cable, crIndex.channel.channel));
+                    crChannelRouting.band.numberOfSpeakersInParallel = crChannelRouting.numberOfSpeakersInParallel;
+                    crChannelRouting.band.doMeasure = crChannelRouting.measure;
+                    iConnection.Add(new CConnection(crChannelRouting.band, crChannelRouting.cable, crChannelRouting.channel.channel));
                 }
             }
             CLogicFacade.instance.cableBandFacade.cableRouting(iConnection);
