@@ -131,8 +131,7 @@ namespace LoadModelTool.GUI
                     generousTemperatureMask[i] = dGenerousVarianceQuality[i] > 0.5;
                 }
 
-                var normalizedGenerousDeltaResArrayList = normalize(deltaResistanceArrayList, generousTemperatureMask);
-                return calculateVariance(normalizedGenerousDeltaResArrayList, 200d, 2d);
+                return calculateVariance(normalize(deltaResistanceArrayList, generousTemperatureMask), 200d, 2d);
             }
 
             // With no measurements the result is empty rather than one entry per bin.
