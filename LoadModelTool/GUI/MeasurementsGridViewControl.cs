@@ -67,21 +67,21 @@ namespace LoadModelTool.GUI
 			m_ilDeletedMeasurements = new List<CImpedanceMeasure>();	
 			m_tooltip = tooltip;
 			
-			uint unTemperatureUnit = 0;
+			uint unTemperature = 0;
 			for (int i = 0; i < m_band.impedanceMeasurements.Count; i++)
 			{
 				try
 				{
 					// The temperature is converted to the display unit and then to uint; a value
 					// outside the uint range throws OverflowException and is shown as 0.
-					unTemperatureUnit = Convert.ToUInt32(CController.instance.preferencesController.convertTemperature(Convert.ToDouble(m_band.impedanceMeasurements[i].ambientTemperature), eISO_CONVERT.E_CONVERT_TO_GUI)); 
+					unTemperature = Convert.ToUInt32(CController.instance.preferencesController.convertTemperature(Convert.ToDouble(m_band.impedanceMeasurements[i].ambientTemperature), eISO_CONVERT.E_CONVERT_TO_GUI)); 
 				}
 				catch (OverflowException)
 				{
-					unTemperatureUnit = 0;
+					unTemperature = 0;
 				}
 				
-				DataGridViewRow row = createRow(Convert.ToUInt32(i), m_band.impedanceMeasurements[i].useInModel, 0, m_band.impedanceMeasurements[i].rdc0, m_band.impedanceMeasurements[i].numberOfSpeakersInParallel, m_band.impedanceMeasurements[i].serialNumber, m_band.impedanceMeasurements[i].user, m_band.impedanceMeasurements[i].date, m_band.impedanceMeasurements[i].comment, unTemperatureUnit);
+				DataGridViewRow row = createRow(Convert.ToUInt32(i), m_band.impedanceMeasurements[i].useInModel, 0, m_band.impedanceMeasurements[i].rdc0, m_band.impedanceMeasurements[i].numberOfSpeakersInParallel, m_band.impedanceMeasurements[i].serialNumber, m_band.impedanceMeasurements[i].user, m_band.impedanceMeasurements[i].date, m_band.impedanceMeasurements[i].comment, unTemperature);
 				dataGridViewMeasurements.Rows.Add(row);
 				m_iRowToMeasurementDictionary[row] = m_band.impedanceMeasurements[i];	
 			}
