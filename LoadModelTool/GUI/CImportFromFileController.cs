@@ -24,9 +24,7 @@ namespace LoadModelTool.GUI
             bool bCableExists = false;
             foreach (CCable cable in CLogicFacade.instance.model.cables)
             {
-                String strHashStringXYZ1 = cable.getHashString();
-                String strHashStringXYZ2 = band.cable.getHashString();
-                if (strHashStringXYZ1.CompareTo(strHashStringXYZ2) == 0)
+                if (cable.getHashString().CompareTo(band.cable.getHashString()) == 0)
                 {
                     bCableExists = true;
                     band.cable = cable;
