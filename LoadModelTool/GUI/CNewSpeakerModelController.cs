@@ -21,7 +21,7 @@ namespace LoadModelTool.GUI
             char test;
             for (int i = 0; i < hosttext.Length; ++i)
             {
-                test = Convert.ToChar(hosttext[i]);
+                test = hosttext[i];
                 if (!Char.IsLetterOrDigit(test) && test != ' ' && test != '-') return false;
             }
             return true;

@@ -106,7 +106,7 @@ namespace LoadModelTool.GUI
                 if (band != null && band != m_notConnected)
                 {
                     CCable cable = row.Cells["Cable"].Value as CCable;
-                    iConnection.Add(new CConnection(band, cable, (ushort)((CChannel_X)row.Tag).channel));
+                    iConnection.Add(new CConnection(band, cable, ((CChannel_X)row.Tag).channel));
                 }
             }
 
