@@ -111,7 +111,7 @@ namespace LoadModelTool.GUI
       dataGridViewRow.Cells.Add(toBandCell);
 
       DataGridViewTextBoxCell newBandNameCell = new DataGridViewTextBoxCell();
-      newBandNameCell.MaxInputLength = 4;
+      newBandNameCell.MaxInputLength = CBandInputVerification.BAND_NAME_MAX_LENGTH;
       dataGridViewRow.Cells.Add(newBandNameCell);
 
       dgvBandRouting.Rows.Add(dataGridViewRow);
