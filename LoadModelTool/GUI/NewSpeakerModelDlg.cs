@@ -152,7 +152,7 @@ namespace LoadModelTool.GUI
 
     private void dataGridViewBand_CellValidating(object sender, System.Windows.Forms.DataGridViewCellValidatingEventArgs e)
     {
-      String text = e.FormattedValue.ToString();
+      String sNewValue = e.FormattedValue.ToString();
       // Each verification result starts as E_OK so a column that is not checked never produces a
       // message.
       eVERIFY_NAME vn = eVERIFY_NAME.E_OK;
@@ -162,7 +162,7 @@ namespace LoadModelTool.GUI
       switch (dataGridViewBand.Columns[e.ColumnIndex].Name)
       {
         case "BandName":
-          vn = CBandInputVerification.Instance.VerifyName(text);
+          vn = CBandInputVerification.Instance.VerifyName(sNewValue);
           if (vn != eVERIFY_NAME.E_OK)
           {
             sMessage = CBandInputVerification.Instance.ErrorTextName(vn);
@@ -172,12 +172,12 @@ namespace LoadModelTool.GUI
         // depends on the designer column order BandName, LowFreq, HiFreq, Sensitivity, Impedance,
         // Power.
         case "LowFreq":
-          vi = CBandInputVerification.Instance.VerifyFrequency(text);
+          vi = CBandInputVerification.Instance.VerifyFrequency(sNewValue);
           if (vi != eVERIFY_INT.E_OK)
           {
             sMessage = CBandInputVerification.Instance.ErrorTextLowFrequency(vi);
           }
-          else if (Int32.Parse(text) >= Int32.Parse((String)dataGridViewBand[2, e.RowIndex].Value))
+          else if (Int32.Parse(sNewValue) >= Int32.Parse((String)dataGridViewBand[2, e.RowIndex].Value))
           {
             sMessage = CBandInputVerification.Instance.ErrorTextLowFreqGreaterOrEqualThanHiFreq();
           }
@@ -185,32 +185,32 @@ namespace LoadModelTool.GUI
         // Mirrors the LowFreq check and reads LowFreq by column index 1, so a band like 200 to 200
         // Hz is rejected from either side.
         case "HiFreq":
-          vi = CBandInputVerification.Instance.VerifyFrequency(text);
+          vi = CBandInputVerification.Instance.VerifyFrequency(sNewValue);
           if (vi != eVERIFY_INT.E_OK)
           {
             sMessage = CBandInputVerification.Instance.ErrorTextHighFrequency(vi);
           }
-          else if (Int32.Parse((String)dataGridViewBand[1, e.RowIndex].Value) >= Int32.Parse(text))
+          else if (Int32.Parse((String)dataGridViewBand[1, e.RowIndex].Value) >= Int32.Parse(sNewValue))
           {
             sMessage = CBandInputVerification.Instance.ErrorTextLowFreqGreaterOrEqualThanHiFreq();
           }
           break;
         case "Sensitivity":
-          vi = CBandInputVerification.Instance.VerifySensitivity(text);
+          vi = CBandInputVerification.Instance.VerifySensitivity(sNewValue);
           if (vi != eVERIFY_INT.E_OK)
           {
             sMessage = CBandInputVerification.Instance.ErrorTextSensitivity(vi);
           }
           break;
         case "Impedance":
-          vf = CBandInputVerification.Instance.VerifyImpedance(text);
+          vf = CBandInputVerification.Instance.VerifyImpedance(sNewValue);
           if (vf != eVERIFY_FLOAT.E_OK)
           {
             sMessage = CBandInputVerification.Instance.ErrorTextImpedance(vf);
           }
           break;
         case "Power":
-          vi = CBandInputVerification.Instance.VerifyPower(text);
+          vi = CBandInputVerification.Instance.VerifyPower(sNewValue);
           if (vi != eVERIFY_INT.E_OK)
           {
             sMessage = CBandInputVerification.Instance.ErrorTextPower(vi);
