@@ -149,11 +149,11 @@ namespace LoadModelTool.GUI
         {
             eMEASURE_ICON eIcon = eMEASURE_ICON.E_DISABLED;
 
-            eMEASURE_ICON eIdenticalButtonIcon = CGUIUtility.getIdentificationModelButtonIcon();
+            eMEASURE_ICON eIdentificationButtonIcon = CGUIUtility.getIdentificationModelButtonIcon();
 
             System.Collections.Generic.IEnumerator<CBand> bandEnumerator = CLogicFacade.instance.model.getBandEnumerator();
-            if ((eIdenticalButtonIcon != eMEASURE_ICON.E_DISABLED) &&
-                (eIdenticalButtonIcon != eMEASURE_ICON.E_NOT_ENOUGH_MEASUREMENTS))
+            if ((eIdentificationButtonIcon != eMEASURE_ICON.E_DISABLED) &&
+                (eIdentificationButtonIcon != eMEASURE_ICON.E_NOT_ENOUGH_MEASUREMENTS))
             {
                 int binsExist = 0;
                 int totalNrOfBinds = 0;
