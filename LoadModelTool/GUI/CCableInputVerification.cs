@@ -78,9 +78,9 @@ namespace LoadModelTool.GUI
         /// <summary>
         /// E_OK and unknown statuses give an empty string.
         /// </summary>
-        public      string               ErrorTextName(eVERIFY_NAME eVerifyBandName)
+        public      string               ErrorTextName(eVERIFY_NAME eVerifyCableName)
         {
-            switch (eVerifyBandName)
+            switch (eVerifyCableName)
             {
                 case eVERIFY_NAME.E_TOO_LONG:
                     return (new System.Text.StringBuilder()
