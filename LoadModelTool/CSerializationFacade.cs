@@ -762,8 +762,8 @@ namespace LoadModelTool
 
 
             CComplex[] arraySamples = band.meanImpedanceMeasurement;
-            uint count = 0;
-            uint num = 0;
+            uint unElementsLeft = 0;
+            uint unElementsToWrite = 0;
 
             //----------------
             // write real part of complex number to amplifier
@@ -772,9 +772,9 @@ namespace LoadModelTool
                 param.parameterListFloat.Clear();
                 param.parameterListInt.Clear();
                 param.startAddress = CLogicFacade.instance.currentAmplifier.getChannelAt(unChannel).loadMonitor.addressFeatureSampleReal + i;
-                count = (uint)arraySamples.Length - i;
-                num = ((count > CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses) ? CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses : count);
-                for (int j = 0; j < (int)num; j++)
+                unElementsLeft = (uint)arraySamples.Length - i;
+                unElementsToWrite = ((unElementsLeft > CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses) ? CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses : unElementsLeft);
+                for (int j = 0; j < (int)unElementsToWrite; j++)
                 {
                     if (j + (int)i < arraySamples.Length)
                     {
@@ -797,9 +797,9 @@ namespace LoadModelTool
                 param.parameterListFloat.Clear();
                 param.parameterListInt.Clear();
                 param.startAddress = CLogicFacade.instance.currentAmplifier.getChannelAt(unChannel).loadMonitor.addressFeatureSampleImaginary + i;
-                count = (uint)arraySamples.Length - i;
-                num = ((count > CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses) ? CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses : count);
-                for (int j = 0; j < (int)num; j++)
+                unElementsLeft = (uint)arraySamples.Length - i;
+                unElementsToWrite = ((unElementsLeft > CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses) ? CLogicFacade.instance.currentAmplifier.maxReadAndWriteAddresses : unElementsLeft);
+                for (int j = 0; j < (int)unElementsToWrite; j++)
                 {
                     if (j + (int)i < arraySamples.Length)
                     {
