@@ -230,7 +230,7 @@ namespace LoadModelTool
                         {
                             //There are more than one measurement, we can check the distance to see if the mesurement is far away from the other ones in the same band
                             IList<bool> ilistUseInModel = new List<bool>();
-                            for (int i = 0; i < (int) band.impedanceMeasurements.Count; i++)
+                            for (int i = 0; i < band.impedanceMeasurements.Count; i++)
                             {
                                 ilistUseInModel.Insert(i, band.impedanceMeasurements[i].useInModel);
                             }
