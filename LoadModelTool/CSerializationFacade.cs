@@ -125,7 +125,7 @@ namespace LoadModelTool
                         for (int i = 0; i < band.impedanceMeasurements.Count; i++)
                         {
                             file.WriteLine("\tMeasurement nr: " + i.ToString());
-                            CComplex[] samples = ((CImpedanceMeasure)band.impedanceMeasurements[i]).samples;
+                            CComplex[] samples = band.impedanceMeasurements[i].samples;
                             file.WriteLine("\t\tSample\tMag\tPhase\tReal\tImag");
 
                             for (int j = 0; j < samples.Length; j++)
