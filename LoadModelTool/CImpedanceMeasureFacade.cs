@@ -450,11 +450,8 @@ namespace LoadModelTool
             ilistImaginaries.Clear();
             for (int i = 0; i < ilistRwImaginaries.Count; i++)
             {
-                var unAddress = ilistRwImaginaries[i].first;
-                var unReadCount = ilistRwImaginaries[i].second;
-
-                cmdParamRead.startAddress = unAddress;
-                cmdParamRead.parameterCount = unReadCount;
+                cmdParamRead.startAddress = ilistRwImaginaries[i].first;
+                cmdParamRead.parameterCount = ilistRwImaginaries[i].second;
                 CP20Com.doTransaction(cmdParamRead);
                 var unReturnCode = cmdParamRead.response.returnCode;
                 for (int j = 0; j < ilistRwImaginaries[i].second; j++)

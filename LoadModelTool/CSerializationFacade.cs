@@ -883,8 +883,7 @@ namespace LoadModelTool
             param.parameterListFloat.Clear();
             param.parameterListInt.Clear();
             param.startAddress = CLogicFacade.instance.currentAmplifier.getChannelAt(unChannel).loadMonitor.addressVoltageOut;
-            float fValue = Convert.ToSingle(band.voltageOut);
-            param.parameterListFloat.Add(fValue);
+            param.parameterListFloat.Add(Convert.ToSingle(band.voltageOut));
             CP20Com.doTransaction(param);
             param.response.returnCode.ToString();
 

@@ -356,8 +356,7 @@ namespace LoadModelTool.XMLSerialization
             // The buffer rate is the decimation factor for the chosen bin buffer: LF is 100, MF is
             // 10 and HF is 1. Any other value falls back to the LF factor of 100.
             uint unBufferRate = 100;
-            eBIN_SELECT_BUFFER unSelectedBuffer = modelBand.binSelectedBuffer;
-            switch (unSelectedBuffer)
+            switch (modelBand.binSelectedBuffer)
             { 
                 case eBIN_SELECT_BUFFER.E_LF:
                     unBufferRate = 100;                   // The value is Ln2 in device which is decimated by 100
