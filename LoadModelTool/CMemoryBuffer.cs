@@ -4,7 +4,7 @@ using System.Collections;
 namespace LoadModelTool
 {
     /// <summary>
-    /// One memory map per band name; createNewMemoryMap throws on a duplicate name and getMemoryMap
+    /// One memory map per channel; createNewMemoryMap throws on a duplicate channel and getMemoryMap
     /// throws for an unknown one.
     /// </summary>
     public class CMemoryBuffer
@@ -22,14 +22,14 @@ namespace LoadModelTool
             this.m_memoryMap.Clear();
         }
 
-        public void createNewMemoryMap(string bandname)
+        public void createNewMemoryMap(string strChannel)
         {
-            this.m_memoryMap.Add(bandname, new CMemoryMap());
+            this.m_memoryMap.Add(strChannel, new CMemoryMap());
         }
 
-        public CMemoryMap getMemoryMap(string bandname)
+        public CMemoryMap getMemoryMap(string strChannel)
         {
-            return this.m_memoryMap[bandname];
+            return this.m_memoryMap[strChannel];
         }
     }
 }
