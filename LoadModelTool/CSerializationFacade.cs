@@ -277,9 +277,9 @@ namespace LoadModelTool
         {
             using (FileStream fileOpened = new FileStream(strFilename, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
-                StreamReader swPreset = new StreamReader(fileOpened, Encoding.GetEncoding("iso-8859-1"));
-                string strModelXML = swPreset.ReadToEnd();
-                swPreset.Close();
+                StreamReader srModelFile = new StreamReader(fileOpened, Encoding.GetEncoding("iso-8859-1"));
+                string strModelXML = srModelFile.ReadToEnd();
+                srModelFile.Close();
                 fileOpened.Close();
 
                 string strComputedCheckSum = calculateMd5(strModelXML);
@@ -521,9 +521,9 @@ namespace LoadModelTool
             if (File.Exists(strFilePath))
             {
                 FileStream fs = new FileStream(strFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                StreamReader swPreset = new StreamReader(fs);
-                string strXmlLog = swPreset.ReadToEnd();
-                swPreset.Close();
+                StreamReader srLogFile = new StreamReader(fs);
+                string strXmlLog = srLogFile.ReadToEnd();
+                srLogFile.Close();
                 fs.Close();
 
                 StringReader srXmlLog = new StringReader(strXmlLog);
