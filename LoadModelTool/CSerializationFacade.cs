@@ -579,12 +579,12 @@ namespace LoadModelTool
 
             //---------------------------------------
             // write the xml serialized log file to disk
-            FileStream evolutionModelFileStreamLog = new FileStream(strFilePath, FileMode.Create, FileAccess.Write, FileShare.None);
-            StreamWriter evolutionModelFileWriterLog = new StreamWriter(evolutionModelFileStreamLog);
-            evolutionModelFileWriterLog.Write(strLogSerialized);
-            evolutionModelFileWriterLog.Flush();
-            evolutionModelFileWriterLog.Close();
-            evolutionModelFileStreamLog.Close();
+            FileStream fsLog = new FileStream(strFilePath, FileMode.Create, FileAccess.Write, FileShare.None);
+            StreamWriter swLog = new StreamWriter(fsLog);
+            swLog.Write(strLogSerialized);
+            swLog.Flush();
+            swLog.Close();
+            fsLog.Close();
         }
 
 
