@@ -638,16 +638,16 @@ namespace LoadModelTool
         //**************************************************
         protected virtual CModel deserializeModelFromString(string strCModelSerialized)
         {
-            MemoryStream fsModel = new MemoryStream(Convert.FromBase64String(strCModelSerialized));
+            MemoryStream memstreamModel = new MemoryStream(Convert.FromBase64String(strCModelSerialized));
             BinaryFormatter binaryFormatModel = new BinaryFormatter();
             binaryFormatModel.Binder = new CModelSerializationBinder();
 
-            fsModel.Position = 0;
-            CModel objectModel = (CModel)binaryFormatModel.Deserialize(fsModel);
+            memstreamModel.Position = 0;
+            CModel modelDeserialized = (CModel)binaryFormatModel.Deserialize(memstreamModel);
 
-            fsModel.Close();
+            memstreamModel.Close();
 
-            return objectModel;
+            return modelDeserialized;
         }
 
 
