@@ -21,7 +21,7 @@ namespace LoadModelTool
         {
             var memStream = new MemoryStream();
             BinaryFormatter binForm = new BinaryFormatter();
-            binForm.Serialize(memStream, (CBinRange)this);
+            binForm.Serialize(memStream, this);
             memStream.Position = 0;
             return CModel.calculateMD5String(memStream);
         }

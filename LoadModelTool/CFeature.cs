@@ -32,7 +32,7 @@ namespace LoadModelTool
             MemoryStream serializedStream = new MemoryStream();
             BinaryFormatter bFormatter = new BinaryFormatter();
 
-            bFormatter.Serialize((Stream)serializedStream, this);
+            bFormatter.Serialize(serializedStream, this);
             serializedStream.Position = 0;
 
             return CModel.calculateMD5String(serializedStream);

@@ -80,10 +80,10 @@ namespace LoadModelTool
                 case eBIN_SELECT_BUFFER.E_MF:
                     // The mid range starts right after the last low bin, so the three ranges never
                     // overlap. For example, the mid range is 50..98.
-                    oRange = new CBinRange(System.Convert.ToUInt32(C_LF_LAST_BIN + 1), C_MF_LAST_BIN);
+                    oRange = new CBinRange(C_LF_LAST_BIN + 1, C_MF_LAST_BIN);
                     break;
                 case eBIN_SELECT_BUFFER.E_HF:
-                    oRange = new CBinRange(System.Convert.ToUInt32(C_MF_LAST_BIN + 1), C_HF_LAST_BIN);
+                    oRange = new CBinRange(C_MF_LAST_BIN + 1, C_HF_LAST_BIN);
                     break;
                 default:
                     // An unknown buffer gets the empty sentinel range (148, 148), which lies past
