@@ -56,8 +56,7 @@ namespace LoadModelTool
         // A null value throws here, after the old samples are already cleared.
         for (int i = 0; i < arSamples.Length; i++)
         {
-          CComplex csSample = arSamples[i];
-          m_lSample.Add(csSample);
+          m_lSample.Add(arSamples[i]);
         }
         // Order matters: the feature is computed from the normalized samples, which must be built
         // first.
@@ -341,9 +340,8 @@ namespace LoadModelTool
       m_arNormalizedSample = new CComplex[m_lSample.Count];
       for (int i = 0; i < m_lSample.Count; i++)
       {
-        CComplex normalizedSample =
+        m_arNormalizedSample[i] =
             new CComplex(m_unSpeakersInParallel * m_lSample[i].magnitude, m_lSample[i].phase, eCOMPLEX_TYPE.E_MAGNITUDE_PHASE);
-        m_arNormalizedSample[i] = normalizedSample;
       }
     }
 

@@ -309,9 +309,8 @@ namespace LoadModelTool
         // Entries for bands that are not measured are ignored.
         if (currentBand.doMeasure)
         {
-          CBandTemperatureSample csNewTemperatureMeasurement = lMeasurementlist[iLoop].second;
           currentBand.selectedTemperatureMeasurement.sample.Add(
-              csNewTemperatureMeasurement);
+              lMeasurementlist[iLoop].second);
         }
       }
     }
