@@ -144,12 +144,12 @@ namespace LoadModelTool
         /// <returns>Array of imaginary values.</returns>
         public static double[] getImaginaryData(CComplex[] arComplex)
         {
-            double[] arReal = new double[arComplex.Length];
+            double[] arImaginary = new double[arComplex.Length];
             for (int i = 0; i < arComplex.Length; i++)
             {
-                arReal[i] = arComplex[i].imaginary;
+                arImaginary[i] = arComplex[i].imaginary;
             }
-            return arReal;
+            return arImaginary;
         }
     }
 }
