@@ -285,13 +285,13 @@ namespace LoadModelTool
     {
       //compute checksum
       MD5 md5 = MD5.Create();
-      byte[] retVal = md5.ComputeHash(inputStream);
+      byte[] arHash = md5.ComputeHash(inputStream);
       // convert into hex string
       StringBuilder sb = new StringBuilder();
-      for (int i = 0; i < retVal.Length; i++)
+      for (int i = 0; i < arHash.Length; i++)
       {
         // Two lowercase hex digits per byte give a 32 character string for the 16 byte MD5.
-        sb.Append(retVal[i].ToString("x2"));
+        sb.Append(arHash[i].ToString("x2"));
       }
 
       return (sb.ToString());
