@@ -223,21 +223,21 @@ namespace LoadModelTool
       CBand currentBand;
       bool bAnyNewMeasurement = false;
       // Alle angeschlossenen Kanäle durchsuchen
-      for (ushort unChannelCount = 0;
-          unChannelCount < CLogicFacade.instance.currentAmplifier.channelCount; unChannelCount++)
+      for (ushort unChannel = 0;
+          unChannel < CLogicFacade.instance.currentAmplifier.channelCount; unChannel++)
       {
         // Uses the model held by CLogicFacade, not necessarily this instance.
-        if (CLogicFacade.instance.model.connector.isChannelConnected(unChannelCount))
+        if (CLogicFacade.instance.model.connector.isChannelConnected(unChannel))
         {
-          currentBand = CLogicFacade.instance.model.connector.getBand(unChannelCount);
+          currentBand = CLogicFacade.instance.model.connector.getBand(unChannel);
           if (currentBand.doMeasure)
           {
             bAnyNewMeasurement = true;
             CImpedanceMeasure csNewImpedanceMeasure = new CImpedanceMeasure();
             csNewImpedanceMeasure.numberOfSpeakersInParallel = currentBand.numberOfSpeakersInParallel;
             // Group size must be set before samples so the normalized samples are built with it.
-            csNewImpedanceMeasure.samples = iMeasurements[unChannelCount].impedanceSample;
-            csNewImpedanceMeasure.rdc0 = iMeasurements[unChannelCount].rdc0;
+            csNewImpedanceMeasure.samples = iMeasurements[unChannel].impedanceSample;
+            csNewImpedanceMeasure.rdc0 = iMeasurements[unChannel].rdc0;
             csNewImpedanceMeasure.ambientTemperature = unAmbientTemperature;
             csNewImpedanceMeasure.date = DateTime.Now;
             csNewImpedanceMeasure.user = strUser;
@@ -336,15 +336,15 @@ namespace LoadModelTool
       IList<CBand> illegalBands = new List<CBand>();
       CBand currentBand = null;
       // Alle angeschlossenen Kanäle durchsuchen
-      for (ushort unChannelCount = 0;
-          unChannelCount < CLogicFacade.instance.currentAmplifier.channelCount; unChannelCount++)
+      for (ushort unChannel = 0;
+          unChannel < CLogicFacade.instance.currentAmplifier.channelCount; unChannel++)
       {
-        if (CLogicFacade.instance.model.connector.isChannelConnected(unChannelCount))
+        if (CLogicFacade.instance.model.connector.isChannelConnected(unChannel))
         {
-          currentBand = CLogicFacade.instance.model.connector.getBand(unChannelCount);
+          currentBand = CLogicFacade.instance.model.connector.getBand(unChannel);
           if (currentBand.doMeasure
-              && iMeasurements[unChannelCount].impedanceSample.LongLength !=
-              CLogicFacade.instance.currentAmplifier.getChannelAt(unChannelCount).measure.impedanceCount)
+              && iMeasurements[unChannel].impedanceSample.LongLength !=
+              CLogicFacade.instance.currentAmplifier.getChannelAt(unChannel).measure.impedanceCount)
           {
             illegalBands.Add(currentBand);
           }
