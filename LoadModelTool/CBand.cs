@@ -619,9 +619,9 @@ namespace LoadModelTool {
             // Iterates over a copy because groups are removed during the loop. Groups tagged with
             // a temperature measurement that is no longer in the list are dropped, so they are not
             // saved.
-            foreach (Object obj in new List<Object>(m_impedanceMeasurementGroupCollection.groups)) {
-                if (obj is CTemperatureMeasurement && !m_lTemperatureMeasurement.Contains(obj as CTemperatureMeasurement)) {
-                    m_impedanceMeasurementGroupCollection.remove(obj);
+            foreach (Object groupTag in new List<Object>(m_impedanceMeasurementGroupCollection.groups)) {
+                if (groupTag is CTemperatureMeasurement && !m_lTemperatureMeasurement.Contains(groupTag as CTemperatureMeasurement)) {
+                    m_impedanceMeasurementGroupCollection.remove(groupTag);
                 }
             }            
         }
@@ -646,22 +646,22 @@ namespace LoadModelTool {
                 if (m_bins != null) {
                     // If buffer is Low Frequency Only, set other bins frequencies to HF max bin
                     // HF bins assume normal.
-                    CBinRange temp = CFrequencyTable.getRangeForBuffer(eBIN_SELECT_BUFFER.E_HF);
+                    CBinRange hfRange = CFrequencyTable.getRangeForBuffer(eBIN_SELECT_BUFFER.E_HF);
                     // Bins that start above the HF buffer end are dropped. A bin that straddles
                     // the end is cut at it. Example: with HF ending at 100, bins (50,120) and
                     // (130,150) become the single bin (50,100).
                     int nNumberOfBins = m_bins.Length;
                     foreach (CBinRange range in m_bins) {
-                        if (range.start > temp.end) {
+                        if (range.start > hfRange.end) {
                             --nNumberOfBins;
                         }
                     }
                     CBinRange[] newBins = new CBinRange[nNumberOfBins];
                     int nIndex = 0;
                     foreach (CBinRange range in m_bins) {
-                        if (range.start <= temp.end) {
-                            if (range.end > temp.end) {
-                                newBins[nIndex++] = new CBinRange(range.start, temp.end);
+                        if (range.start <= hfRange.end) {
+                            if (range.end > hfRange.end) {
+                                newBins[nIndex++] = new CBinRange(range.start, hfRange.end);
                             }
                             else {
                                 newBins[nIndex++] = range;
