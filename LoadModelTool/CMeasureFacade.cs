@@ -203,7 +203,7 @@ namespace LoadModelTool
 			// Sequenzierte Messung an allen angeschlossenen Kanälen
 			// Sorted from the highest high frequency down, so the highest band gets rank 1. Bands
 			// with an equal high frequency keep their model order, each with a rank of its own.
-			List<CBand> contactedChannels = CLogicFacade.instance.model.bands.OrderByDescending( sortedBand => sortedBand.highFrequency ).ToList();
+			List<CBand> bandsByHighFrequency = CLogicFacade.instance.model.bands.OrderByDescending( sortedBand => sortedBand.highFrequency ).ToList();
 
 			for( int nChannel = 0;
 				nChannel < CLogicFacade.instance.currentAmplifier.channelCount;
@@ -229,7 +229,7 @@ namespace LoadModelTool
 				    {
                         // Rank is the band's position in that order plus one, e.g. three bands at
                         // 20000, 5000 and 500 Hz get 1, 2 and 3.
-                        cmdParamWrite.parameterListInt.Add( Convert.ToUInt32(contactedChannels.IndexOf( band ) + 1));
+                        cmdParamWrite.parameterListInt.Add( Convert.ToUInt32(bandsByHighFrequency.IndexOf( band ) + 1));
 				    }
 				    else
 				    {
