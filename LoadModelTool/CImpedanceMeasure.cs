@@ -356,15 +356,15 @@ namespace LoadModelTool
       double[] arMagnitudes = new double[samples.Length];
       for (int i = 0; i < samples.Length; i++)
       {
-        double d0Magnitude = samples[i].magnitude;
+        double fMagnitude = samples[i].magnitude;
         // NaN magnitudes are passed on as 0 so they do not spoil the feature.
-        if (double.IsNaN(d0Magnitude))
+        if (double.IsNaN(fMagnitude))
         {
           arMagnitudes[i] = 0;
         }
         else
         {
-          arMagnitudes[i] = d0Magnitude;
+          arMagnitudes[i] = fMagnitude;
         }
       }
       m_samplesFeature = CLogicFacade.instance.bandVerificationFacade.calculateSamplesFeature(
