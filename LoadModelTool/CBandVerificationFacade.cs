@@ -119,8 +119,7 @@ namespace LoadModelTool
 
                 // The band varianceFeature holds inverse variances, so this is a variance-weighted
                 // distance.
-                double fMahalanobis = this.calculateMahalanobis(bandfeature.meanFeature, feature.meanFeature, bandfeature.varianceFeature, bandfeature.varianceFeatureLength, bandRollOff);
-                ilfDistance.Add(fMahalanobis);
+                ilfDistance.Add(this.calculateMahalanobis(bandfeature.meanFeature, feature.meanFeature, bandfeature.varianceFeature, bandfeature.varianceFeatureLength, bandRollOff));
             }
 
             return ilfDistance;

@@ -76,8 +76,7 @@ namespace LoadModelTool {
         */
         public CCable(double fLength, double fArea, eCABLE_MATERIAL eMaterial, double fContactResistance) {
             // Throws KeyNotFoundException for E_CUSTOM or any material that is not in the map.
-            double fResistivity = cableMaterialMap()[eMaterial];
-            set(fLength, fArea, fResistivity, -1, fContactResistance);
+            set(fLength, fArea, cableMaterialMap()[eMaterial], -1, fContactResistance);
         }
         #endregion
 

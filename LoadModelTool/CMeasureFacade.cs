@@ -319,11 +319,10 @@ namespace LoadModelTool
                 {
 					CP20Com.doTransaction(cmdParameterRead);
 					Thread.Sleep(C_MEASUREMENT_POLL_TIME);
-					DateTime dateTimeNow = DateTime.Now;
 
                     // The timeout is checked after the read and sleep, so the last reply read is
                     // still evaluated before the loop ends.
-                    if (dateTimeStart.AddSeconds(15) < dateTimeNow)
+                    if (dateTimeStart.AddSeconds(15) < DateTime.Now)
                     {
 				        bTimeOut = true;
                     }
