@@ -10,7 +10,7 @@ namespace LoadModelTool
   /// CConnector keeps one entry per amplifier channel; connect replaces an existing entry for the
   /// same channel instead of adding a second one.
   /// </summary>
-  [SuppressMessage("Microsoft.Usage", "CA2235:MarkAllNonSerializableFieldsWithFieldsAre")]
+  [SuppressMessage("Microsoft.Usage", "CA2235:MarkAllNonSerializableFields")]
   [Serializable]
   public class CConnector : IHashable
   {

@@ -11,7 +11,7 @@ namespace LoadModelTool
   /// Holds one impedance curve with its metadata. Raw samples are serialized; normalized samples
   /// and the feature are rebuilt after load.
   /// </summary>
-  [SuppressMessage("Microsoft.Usage", "CA2235:MarkAllNonSerializableFieldsWithFieldsAre")]
+  [SuppressMessage("Microsoft.Usage", "CA2235:MarkAllNonSerializableFields")]
   [Serializable]
   public class CImpedanceMeasure : ISampleMeasure, IHashable
   {

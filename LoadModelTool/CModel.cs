@@ -13,7 +13,7 @@ namespace LoadModelTool
   /// <summary>
   /// Model of one loudspeaker: bands, cables, channel connections and the feature count classes.
   /// </summary>
-  [SuppressMessage("Microsoft.Usage", "CA2235:MarkAllNonSerializableFieldsWithFieldsAre")]
+  [SuppressMessage("Microsoft.Usage", "CA2235:MarkAllNonSerializableFields")]
   [Serializable]
   public class CModel : IHashable
   {
