@@ -496,7 +496,7 @@ namespace LoadModelTool
 			return p20Cmd.response.parameterListFloat[ 0 ];
 		}
 
-		public virtual CImpedanceMeasureFacade impedanceMeasure
+		public virtual CImpedanceMeasureFacade impedanceMeasureFacade
 		{
 			get
 			{

@@ -20,12 +20,12 @@ namespace LoadModelTool.GUI
         /// </summary>
         public virtual IList<CImpedanceMeasure> doImpedanceMeasurement(eGROUP eGroup, Int32 nAmbientTemperature, String strUser, String strSerialNumber, String strComment, bool bPerformRdcMeasurement)
         {
-            return CLogicFacade.instance.measureFacade.impedanceMeasure.doImpedanceMeasurement(eGroup, nAmbientTemperature, strUser, strSerialNumber, strComment, CVersion.version, bPerformRdcMeasurement, false);
+            return CLogicFacade.instance.measureFacade.impedanceMeasureFacade.doImpedanceMeasurement(eGroup, nAmbientTemperature, strUser, strSerialNumber, strComment, CVersion.version, bPerformRdcMeasurement, false);
         }
 
         public virtual IList<CImpedanceMeasure> doImpedanceMeasurement(eGROUP eGroup, Int32 nAmbientTemperature, String strUser, String strSerialNumber, String strComment, bool bNotify, bool bPerformRdcMeasurement)
         {
-            return CLogicFacade.instance.measureFacade.impedanceMeasure.doImpedanceMeasurement(eGroup, nAmbientTemperature, strUser, strSerialNumber, strComment, CVersion.version, bPerformRdcMeasurement, bNotify);
+            return CLogicFacade.instance.measureFacade.impedanceMeasureFacade.doImpedanceMeasurement(eGroup, nAmbientTemperature, strUser, strSerialNumber, strComment, CVersion.version, bPerformRdcMeasurement, bNotify);
         }
 
         public virtual void sendImpedanceSampleAddedNotification()
@@ -75,8 +75,8 @@ namespace LoadModelTool.GUI
         /// </summary>
         public virtual void checkMeasurements(IList<CImpedanceMeasure> iMeasurements)
         {
-            ICollection<CBand> failedPassiveFilterMeasurementCheck = CLogicFacade.instance.measureFacade.impedanceMeasure.detectIfSpeakerHasPassiveFilter(iMeasurements);
-            ICollection<CBand> failedNegativeDCResistanceCheck = CLogicFacade.instance.measureFacade.impedanceMeasure.isRdcNegative(iMeasurements);
+            ICollection<CBand> failedPassiveFilterMeasurementCheck = CLogicFacade.instance.measureFacade.impedanceMeasureFacade.detectIfSpeakerHasPassiveFilter(iMeasurements);
+            ICollection<CBand> failedNegativeDCResistanceCheck = CLogicFacade.instance.measureFacade.impedanceMeasureFacade.isRdcNegative(iMeasurements);
 
             if (failedPassiveFilterMeasurementCheck.Count > 0)
             {
@@ -91,7 +91,7 @@ namespace LoadModelTool.GUI
             }
 
             //check Measurements; could be bad due to measurement failure.
-            ICollection<CBand> failedMeasurementCheck = CLogicFacade.instance.measureFacade.impedanceMeasure.isMeasurementBad(iMeasurements);
+            ICollection<CBand> failedMeasurementCheck = CLogicFacade.instance.measureFacade.impedanceMeasureFacade.isMeasurementBad(iMeasurements);
             if (failedMeasurementCheck.Count > 0)
             {
                 String strBandNames = buildBandString(failedMeasurementCheck);

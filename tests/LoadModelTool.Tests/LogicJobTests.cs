@@ -82,7 +82,7 @@ namespace LoadModelTool.Tests
         {
             CModel model = TestModel.create();
 
-            IList<CImpedanceMeasure> measurements = CLogicFacade.instance.measureFacade.impedanceMeasure.doImpedanceMeasurement(
+            IList<CImpedanceMeasure> measurements = CLogicFacade.instance.measureFacade.impedanceMeasureFacade.doImpedanceMeasurement(
                 eGROUP.E_ALL_MEASUREMENTS, 22, "user", "SN1", "comment", "1.0", true, false);
 
             Assert.Equal(2, measurements.Count);

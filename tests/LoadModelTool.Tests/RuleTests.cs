@@ -45,7 +45,7 @@ namespace LoadModelTool.Tests
 
             Assert.Equal(4, distances.Count);
             Assert.True(distances[3] > 10 * Math.Max(distances[0], Math.Max(distances[1], distances[2])));
-            Assert.Contains(model.bands[0], CLogicFacade.instance.measureFacade.impedanceMeasure.isMeasurementBad(
+            Assert.Contains(model.bands[0], CLogicFacade.instance.measureFacade.impedanceMeasureFacade.isMeasurementBad(
                 new List<CImpedanceMeasure> { measurements[3] }));
 
             // A single flagged measurement is the profile itself; with none flagged there is no

@@ -48,7 +48,7 @@ namespace LoadModelTool.Tests
         {
             for (int i = 0; i < nTimes; i++)
             {
-                CLogicFacade.instance.measureFacade.impedanceMeasure.doImpedanceMeasurement(
+                CLogicFacade.instance.measureFacade.impedanceMeasureFacade.doImpedanceMeasurement(
                     eGROUP.E_ALL_MEASUREMENTS, 22, "user", "SN" + i, "comment", "1.0", true, false);
             }
         }
