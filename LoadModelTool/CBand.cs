@@ -274,11 +274,11 @@ namespace LoadModelTool {
             get {
                 // Returns a fresh array, so callers cannot change the internal mean list through
                 // it.
-                CComplex[] cComplex = new CComplex[m_lMeanMeasurement.Count];
+                CComplex[] arMeanMeasurement = new CComplex[m_lMeanMeasurement.Count];
                 for (int i = 0; i < m_lMeanMeasurement.Count; ++i) {
-                    cComplex[i] = m_lMeanMeasurement[i];
+                    arMeanMeasurement[i] = m_lMeanMeasurement[i];
                 }
-                return cComplex;
+                return arMeanMeasurement;
             }
         }
 
