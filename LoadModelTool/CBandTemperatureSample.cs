@@ -26,7 +26,7 @@ namespace LoadModelTool
             var memStream = new MemoryStream();
 			BinaryFormatter binForm = new BinaryFormatter();
 			// The stream is rewound so the checksum covers the serialized bytes from the start.
-			binForm.Serialize(memStream, (CBandTemperatureSample) this);
+			binForm.Serialize(memStream, this);
 			memStream.Position = 0;
             return  CModel.calculateMD5String(memStream);
         }

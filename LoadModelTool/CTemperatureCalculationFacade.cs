@@ -234,7 +234,7 @@ namespace LoadModelTool {
             }
 
             if (bearAllBandMeasureFinnished) {
-                throw new CTemperatureMeasureException((CBand)null, eTEMPERATURE_MEASURE_EXCEPTION_CAUSE.E_TEMP_MEASURE_FINNISHED);
+                throw new CTemperatureMeasureException(null, eTEMPERATURE_MEASURE_EXCEPTION_CAUSE.E_TEMP_MEASURE_FINNISHED);
             }
         }
 
@@ -244,7 +244,7 @@ namespace LoadModelTool {
         /// </summary>
         protected virtual void checkTimeOut() {
             if ((m_startMeasurementTime.AddMinutes(CUtilityFacade.instance.constantsFacade.temperatureCalculation.maxMeasureTime) < DateTime.Now)) {
-                throw new CTemperatureMeasureException((CBand)null, eTEMPERATURE_MEASURE_EXCEPTION_CAUSE.E_TEMP_MEASURE_TIME_OUT);
+                throw new CTemperatureMeasureException(null, eTEMPERATURE_MEASURE_EXCEPTION_CAUSE.E_TEMP_MEASURE_TIME_OUT);
             }
         }
 

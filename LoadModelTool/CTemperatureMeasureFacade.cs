@@ -316,8 +316,8 @@ namespace LoadModelTool {
                 }
 
                 if (bFound) {
-                    unGain = Convert.ToUInt32(band.selectedTemperatureMeasurement.gain);
-                    unFrequency = Convert.ToUInt32(band.selectedTemperatureMeasurement.frequency);
+                    unGain = band.selectedTemperatureMeasurement.gain;
+                    unFrequency = band.selectedTemperatureMeasurement.frequency;
                 } else {
                     unGain = Convert.ToUInt32(CMeasureFacade.C_GAIN_ZERO);
                     unFrequency = Convert.ToUInt32(CMeasureFacade.C_FREQUENCY_DEFAULT);
