@@ -233,11 +233,11 @@ namespace LoadModelTool {
 
             for (int a = 0; a < CLogicFacade.instance.currentAmplifier.channelCount; a++) {
                 unCounter = cmd.response.parameterListInt[(a * 4)];
-                fIrms = cmd.response.parameterListFloat[(a * 4) + 1];
-                fUrms = cmd.response.parameterListFloat[(a * 4) + 2];
+                fUrms = cmd.response.parameterListFloat[(a * 4) + 1];
+                fIrms = cmd.response.parameterListFloat[(a * 4) + 2];
 
                 fRdc0 = cmd.response.parameterListFloat[(a * 4) + 3];
-                sample = new CTemperatureSample(Convert.ToUInt16(a), unCounter, fUrms, fIrms, fRdc0);
+                sample = new CTemperatureSample(Convert.ToUInt16(a), unCounter, fIrms, fUrms, fRdc0);
                 arSample[a] = sample;
             }
 
