@@ -377,22 +377,22 @@ namespace LoadModelTool.AmplifierFactory
                     // monitor function registers 393217 to 393220.
                     return new CAmplifier("PLM10000Q",
                         0, 4, 5, 6, 10, 11,
-                        C_P20MII_NAME_LENGTH,
+                        12,
                         13, 14, 393216, 393221, 52,
                         ilistChannel,
                         0, 50,
-                        C_P20MII_COUNT_FEAT_LENGTH,
+                        20,
                         20000);
                 case eAMPLIFIER.E_PLM14000:
                     ilistChannel.Add(createAmplifierChannel(eAmplifier, C_CHANNEL_1));
                     ilistChannel.Add(createAmplifierChannel(eAmplifier, C_CHANNEL_2));
                     return new CAmplifier("PLM14000",
                         0, 4, 5, 6, 10, 11,
-                        C_P20MII_NAME_LENGTH,
+                        12,
                         13, 14, 393216, 393221, 52,
                         ilistChannel,
                         0, 50,
-                        C_P20MII_COUNT_FEAT_LENGTH,
+                        20,
                         20000);
             }
             // Null for any model that is not listed.
