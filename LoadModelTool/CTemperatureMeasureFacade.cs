@@ -234,13 +234,13 @@ namespace LoadModelTool {
         /// twice. Returns null rather than an empty list when nothing is buffered.
         /// </summary>
         public virtual IList<CTemperatureSample[]> getSample() {
-            IList<CTemperatureSample[]> t = null;
+            IList<CTemperatureSample[]> ilSample = null;
             try {
                 Monitor.Enter(m_threadLock);
                 if (m_samplebuffer.Count > 0) {
-                    t = new List<CTemperatureSample[]>();
+                    ilSample = new List<CTemperatureSample[]>();
                     for (int a = 0; a < m_samplebuffer.Count; a++) {
-                        t.Add(m_samplebuffer[a]);
+                        ilSample.Add(m_samplebuffer[a]);
                     }
                     m_samplebuffer.Clear();
                 }
@@ -250,7 +250,7 @@ namespace LoadModelTool {
                     Monitor.Exit(m_threadLock);
                 } catch (System.Threading.SynchronizationLockException) { }
             }
-            return t;
+            return ilSample;
         }
 
         protected virtual Exception threadException {
