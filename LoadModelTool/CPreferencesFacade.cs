@@ -46,12 +46,12 @@ namespace LoadModelTool
         /// Wire gauge of a diameter in mm: gauge 36 is 0.127 mm and gauge 0000 (-3) is 11.684 mm,
         /// with 39 steps between them in a geometric series.
         /// </summary>
-        public virtual double mmToASWMusicGauge(double fDiameterMm)
+        public virtual double mmToAWG(double fDiameterMm)
         {
             return 36.0 - 39.0 * Math.Log(fDiameterMm / 0.127, 92.0);
         }
 
-        public virtual double ASWMusicGagueToMm(double fGauge)
+        public virtual double AWGToMm(double fGauge)
         {
             return 0.127 * Math.Pow(92.0, (36.0 - fGauge) / 39.0);
         }

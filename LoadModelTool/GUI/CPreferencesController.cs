@@ -73,12 +73,12 @@ namespace LoadModelTool.GUI
                         case eISO_CONVERT.E_CONVERT_TO_GUI:
                             // To the UI: mm² area becomes a diameter, then a gauge number.
                             fDiameter = CLogicFacade.instance.preferencesFacade.calculateDiameter(fArea);
-                            fConvertedArea = CLogicFacade.instance.preferencesFacade.mmToASWMusicGauge(fDiameter);
+                            fConvertedArea = CLogicFacade.instance.preferencesFacade.mmToAWG(fDiameter);
                             break;
                         case eISO_CONVERT.E_CONVERT_TO_LOGIC:
                             // To the logic: the gauge becomes a diameter in mm, then a circular
                             // area in mm².
-                            fDiameter = CLogicFacade.instance.preferencesFacade.ASWMusicGagueToMm(fArea);
+                            fDiameter = CLogicFacade.instance.preferencesFacade.AWGToMm(fArea);
                             fConvertedArea = CLogicFacade.instance.preferencesFacade.calculateCircularArea(fDiameter);
                             break;
                     }
