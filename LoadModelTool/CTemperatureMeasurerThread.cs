@@ -25,11 +25,9 @@ namespace LoadModelTool {
 
         public virtual void start() {
             if (m_bDEBUG) {
-                ThreadStart threadStart = new ThreadStart(doMeasure_DEBUG);
-                m_thread = new Thread(threadStart);
+                m_thread = new Thread(new ThreadStart(doMeasure_DEBUG));
             } else {
-                ThreadStart threadStart = new ThreadStart(doMeasure);
-                m_thread = new Thread(threadStart);
+                m_thread = new Thread(new ThreadStart(doMeasure));
             }
             m_thread.Priority = ThreadPriority.Highest;
             m_thread.Start();
@@ -227,8 +225,7 @@ namespace LoadModelTool {
             CCmdParamRead cmd = new CCmdParamRead();
 
             cmd.startAddress = CLogicFacade.instance.currentAmplifier.getChannelAt(0).temperatureMeasure.addressCounter;
-            int nParameterCount = CLogicFacade.instance.currentAmplifier.channelCount * 4;
-            cmd.parameterCount = Convert.ToUInt32(nParameterCount);
+            cmd.parameterCount = Convert.ToUInt32(CLogicFacade.instance.currentAmplifier.channelCount * 4);
             CP20Com.doTransaction(cmd);
 
             for (int a = 0; a < CLogicFacade.instance.currentAmplifier.channelCount; a++) {
