@@ -122,13 +122,13 @@ namespace LoadModelTool.GUI
             {
                 // The first list entry is the reference, so its own delta curve is all zeros.
                 var deltaResistanceArrayList = calculateDeltaResistance(impedanceMeasurementList, impedanceMeasurementList[0]);
-                var dGenerousVarianceQuality = calculateVariance(normalize(deltaResistanceArrayList), 100d, 2d);
+                var arGenerousVarianceQuality = calculateVariance(normalize(deltaResistanceArrayList), 100d, 2d);
 
-                bool[] generousTemperatureMask = new bool[dGenerousVarianceQuality.Length];
-                for (int i = 0; i < dGenerousVarianceQuality.Length; i++)
+                bool[] generousTemperatureMask = new bool[arGenerousVarianceQuality.Length];
+                for (int i = 0; i < arGenerousVarianceQuality.Length; i++)
                 {
                     // The 0.5 cut is where variance*100 reaches 1, since 1/(1+1²) = 0.5.
-                    generousTemperatureMask[i] = dGenerousVarianceQuality[i] > 0.5;
+                    generousTemperatureMask[i] = arGenerousVarianceQuality[i] > 0.5;
                 }
 
                 return calculateVariance(normalize(deltaResistanceArrayList, generousTemperatureMask), 200d, 2d);
