@@ -57,7 +57,7 @@ namespace LoadModelTool.GUI
         {
             double fConvertedArea = 0.0;
 
-            // This method converts a value from mm² to ASW Music Gauge (controller) or from ASW Music Gauge to mm² (logic).
+            // This method converts a value from mm² to AWG (controller) or from AWG to mm² (logic).
             switch (m_eAreaUnit)
             {
                 case eISO_SELECTION.E_ISO:
